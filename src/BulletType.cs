@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+
+public class BulletType : MonoBehaviour {
+
+	public GameObject[] Bullet1;
+	public GameObject[] Bullet2;
+	public GameObject FireEffect;
+
+	public GameObject ShootPoint;
+
+	public GameObject AllBullets,AllBullets_Ai;
+	public static BulletType mee;
+
+	public AudioSource Sound_Bullet;
+
+
+	// Use this for initialization
+	void Start () {
+		mee=this;
+	}
+	public void ShootFromDino()
+	{
+		// One bullet per shoot point, all aimed at the player dino's TargetPoint.
+		foreach (BulletGenrator t_gens in DinoController.myScript.MainDino_player.ShootPoint) {
+				t_gens.shootBullet(DinoController.myScript.MainDino_player.gameObject.GetComponent<Dino_Obj>().TargetPoint.transform);
+		}
+		Sound_Bullet.Play ();
+	}
+	bool CanShoot;
+	public void StartShooting()
+	{
+		CanShoot = true;
+		StartCoroutine ("Shootwithloop");
+		CnControls.SimpleJoystick.Isdraging = true;
+
+		}
+	public void StopShooting()
+	{
+		CanShoot = false;
+		CnControls.SimpleJoystick.Isdraging = false;
+	}
+	
+	/// <summary>
+	/// Fires one volley at once, then one per second, until StopShooting clears CanShoot.
+	/// </summary>
+	IEnumerator Shootwithloop(){
+		while (CanShoot) {
+			ShootFromDino ();
+			yield return new WaitForSeconds (1f);
+		}
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

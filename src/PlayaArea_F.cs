@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Holds no state and does nothing each frame.
+/// </summary>
+public class PlayaArea_F : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
