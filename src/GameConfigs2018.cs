@@ -1,0 +1,76 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Ads and in-app settings on the kept manager object. The in-app ids are, in order: remove ads,
+/// all dinos, all levels, everything, full-health resume, coins, the second dino offer and,
+/// last, the discount pack.
+/// </summary>
+public class GameConfigs2018 : MonoBehaviour
+{
+	public static GameConfigs2018 mee;
+
+	public string[] inappIds_All = { "removeads", "unlockalldinos", "unlockalllevels", "unlockeverything", "fullhealthresume", "coinspack", "unlockalldinos2", "unlockeverything.discount" };
+	public int videoRewardCoinsToAdd = 100;
+
+	public static string NoAdsDone = "NoAdsDone";
+	public static string discountID = "unlockeverything.discount";
+	public static bool fromPromo = false;
+	public static GTARewardType currentRewardDetrails;
+	public static AdsPageType currentPageType;
+	public static bool isLandScapeGame = true;
+	public static bool isTester = false;
+	public static Dictionary<string, string> finalDataDictionary = new Dictionary<string, string> { { "exitimages", "false" } };
+	public static string[] SetsSeps = { "$$" };
+	public static string[] Seps = { "##" };
+	public static int rewardForThisLevel;
+	public static float adshowenAt;
+
+	void Awake()
+	{
+		mee = this;
+	}
+
+	void Start()
+	{
+		Zenritro_UnityAdsManager.loadUnityads();
+	}
+
+	public static void openURL(string url)
+	{
+		Application.OpenURL(url);
+	}
+
+	public void showAnyRewardedVideo(GTARewardType rewardType)
+	{
+		currentRewardDetrails = rewardType;
+		Zenritro_UnityAdsManager.ShowUnityRewardedAd();
+	}
+
+	public void onVideoRewarded(bool watched)
+	{
+		GetComponent<CallBAcksVideoInapps>().VideoWatchedCallBacks(watched);
+	}
+
+	/// <summary>
+	/// Shows an interstitial for the page; ShowUnityRewardedAd skips it after remove-ads.
+	/// </summary>
+	public void showRotationAds(int level, AdsPageType pageType, bool isRewarded, bool isRotation)
+	{
+		currentPageType = pageType;
+		CallBAcksVideoInapps callBacks = GetComponent<CallBAcksVideoInapps>();
+		callBacks.showRotationAds_Start();
+		Zenritro_UnityAdsManager.ShowUnityRewardedAd("video");
+		callBacks.showRotationAds_End();
+	}
+
+	public void showPreLCScoreDouble()
+	{
+		showAnyRewardedVideo(GTARewardType.videoRewardCoinsDouble);
+	}
+
+	public void resumeGamePlay()
+	{
+		showAnyRewardedVideo(GTARewardType.fullhealthresume);
+	}
+}
