@@ -38,6 +38,14 @@ public static class Host
 		UnityHost.Seconds(0.8f);
 	}
 
+	/// <summary>From the main page to the level page, buying the free first dino on the way.</summary>
+	public static void LevelPage()
+	{
+		Click("MenuPlay");
+		Click("DinoBuy");
+		Click("DinoPlay");
+	}
+
 	/// <summary>From the menu through Loading into the city scene at this level.</summary>
 	public static void Game(int level, int mode = 0)
 	{
