@@ -21,6 +21,7 @@ public static class Host
 		GameConfigs2018.fromPromo = false;
 		GameConfigs2018.isTester = false;
 		CnControls.SimpleJoystick.PointerMove = false;
+		BulletGenrator.mb_ulletCount = 0;
 	}
 
 	/// <summary>A fresh run that loads the menu and lets its shutter open.</summary>
@@ -47,7 +48,7 @@ public static class Host
 	}
 
 	/// <summary>From the menu through Loading into the city scene at this level.</summary>
-	public static void Game(int level, int mode = 0)
+	public static void Game(int level, int mode = 0, int dino = 0)
 	{
 		Fresh();
 		PlayerPrefs.SetInt(MyGameprefs.UnLckdLevels, 1);
@@ -56,7 +57,10 @@ public static class Host
 		PlayerPrefs.SetString(MyGameprefs.UnLckDino1, "true");
 		Application.LoadLevel("Menu");
 		UnityHost.Seconds(1.5f);
+		PlayerPrefs.SetString("dino" + dino, "true");
 		Click("MenuPlay");
+		for (int i = 0; i < dino; i++)
+			UpgardePage.mee.NextDino();
 		Click("DinoPlay");
 		LevelSelectionPage.CurrentLevel = level;
 		MenuScript.myScript.BUttonClick(Build.Find("LevelPlay"));
@@ -73,6 +77,17 @@ public static class Host
 		LevelMissionpage.mee.ButtonClicks(Build.Find("MissionContinue"));
 		UnityHost.Frame();
 	}
+
+	public static DinoController Dino { get { return DinoController.myScript; } }
+
+	/// <summary>Puts the player beside a target (2 units before it) and lets one frame's contacts run.</summary>
+	public static void Touch(GameObject target)
+	{
+		Dino.transform.position = target.transform.position - new Vector3(2, 1, 0);
+		UnityHost.Frame();
+	}
+
+	public static string Tick(int row) { return GamePlayScript.mee.MissionsObj_ui[row].transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text; }
 
 	public static string Text(string name) { return Build.Find(name).GetComponent<UnityEngine.UI.Text>().text; }
 }
