@@ -11,6 +11,7 @@ public static class ForestScene
 		GameObject canvas = Obj("Canvas");
 		GameScene.Pages(canvas, Obj("PlayArea"));
 		Obj("MissionsTask").AddComponent<CityTaskScript>();
+		Obj("CityScore").AddComponent<DinoCollider>();
 		Obj("ForestTask").AddComponent<ForestTaskScript>();
 		GameScene.Briefing(canvas, "ForestBriefing", true);
 

@@ -78,7 +78,8 @@ public class DinoCollider_F : MonoBehaviour {
 			print ("Level Complete");
 			print ("Count  Hydrant : " + Count_Stag);
 
-			Is_LeveComplete = true;
+			// GameTimerHandler and PlayArea read the shared flag.
+			Is_LeveComplete = DinoCollider.Is_LeveComplete = true;
 
 		}
 	}
@@ -88,24 +89,6 @@ public class DinoCollider_F : MonoBehaviour {
 
 	void OnCollisionEnter(Collision Obj)
 	{
-
-		// DinoChild1 is retagged here first, so the later DinoChild1 scoring branch never sees
-		// that tag and these hits score nothing; only the SecondHit block at the end pushes the
-		// object.
-		if(Obj.gameObject.tag == "DinoChild1")
-		{
-
-			if(Obj.gameObject.GetComponent<Rigidbody>() == null)
-			{
-
-				ForceObj(50,Obj.gameObject);
-
-			}
-
-			// Retagging as SecondHit makes later contacts with the same object skip scoring.
-			Obj.gameObject.tag = "SecondHit";
-		}
-
 
 		if(Obj.gameObject.tag == "Tree" )
 		{

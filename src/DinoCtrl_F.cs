@@ -164,6 +164,7 @@ public class DinoCtrl_F : MonoBehaviour
 	void WalkForward()
 	{
 		transform.Translate(0.75f * MoveDir * Time.deltaTime);
+		MyDino[DinoCount].gameObject.GetComponent<Animation>()["WalkNew"].speed = 1;
 
 		if(!Is_Jump)
 		{
@@ -193,8 +194,7 @@ public class DinoCtrl_F : MonoBehaviour
 	{
 		transform.Translate(0.5f * MoveDir * Time.deltaTime);
 		MyDino[DinoCount].gameObject.GetComponent<Animation>().CrossFade("WalkNew");
-		// Setting the walk clip's speed to -1 plays it in reverse, and nothing here resets it to
-		// 1, so forward walking afterwards also plays in reverse.
+		// Setting the walk clip's speed to -1 plays it in reverse; WalkForward sets it back to 1.
 		MyDino[DinoCount].gameObject.GetComponent<Animation>()["WalkNew"].speed = -1;
 	}
 	

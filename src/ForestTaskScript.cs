@@ -38,6 +38,9 @@ public class ForestTaskScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        // The forest level the menu stored; its targets and time are set at once.
+        CurrentLevel = PlayerPrefs.GetInt(MyGameprefs.Current2Level);
+        AssignTask();
     }
 
     // Update is called once per frame

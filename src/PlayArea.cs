@@ -510,9 +510,9 @@ public class PlayArea : MonoBehaviour {
 								print (" " + CityTaskScript.myScript.CurrentLevel);
 						}
 				} else {
-						// The other branch uses <=, so replaying an earlier level also rewrites
-						// UnLckLevels2 to Current2Level + 1, which can lower it.
-						if (ForestTaskScript.myScript.CurrentLevel <= PlayerPrefs.GetInt (MyGameprefs.UnLckLevels2)) {
+						// The forest raises UnLckLevels2 the same way, only from the highest
+						// unlocked level, so replaying an earlier level keeps the progress.
+						if (ForestTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt (MyGameprefs.UnLckLevels2)) {
 								PlayerPrefs.SetInt (MyGameprefs.UnLckLevels2, PlayerPrefs.GetInt (MyGameprefs.Current2Level) + 1);
 								
 								
