@@ -92,6 +92,14 @@ public static class Build
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 	}
 
+	/// <summary>Gives a page's five tween lists that the builder left unset an empty array.</summary>
+	public static void NoTweens(object page)
+	{
+		foreach (string list in new[] { "movefrom_obj", "fromLeft_obj", "scalefrom_obj", "fromRight_obj", "fromDown_obj" })
+			if (page.GetType().GetField(list).GetValue(page) == null)
+				Set(page, list, new GameObject[0]);
+	}
+
 	/// <summary>The active object with this name, as a click on it would find it.</summary>
 	public static GameObject Find(string name)
 	{

@@ -126,20 +126,14 @@ public static class GameScene
 		Btn("Nextlevel", play.LevelCompletePage);
 		Btn("charaselect", play.LevelCompletePage);
 		complete.movefrom_obj = new[] { Obj("CompletePanel", play.LevelCompletePage) };
-		complete.scalefrom_obj = new GameObject[0];
-		complete.fromLeft_obj = new GameObject[0];
-		complete.fromRight_obj = new GameObject[0];
-		complete.fromDown_obj = new GameObject[0];
+		NoTweens(complete);
 
 		play.LevelFailPage = Obj("LevelFailPage", canvas, false);
 		LevelFailPage fail = play.LevelFailPage.AddComponent<LevelFailPage>();
 		Btn("Retrylevel", play.LevelFailPage);
 		Btn("Home", play.LevelFailPage);
 		fail.movefrom_obj = new[] { Obj("FailPanel", play.LevelFailPage) };
-		fail.scalefrom_obj = new GameObject[0];
-		fail.fromLeft_obj = new GameObject[0];
-		fail.fromRight_obj = new GameObject[0];
-		fail.fromDown_obj = new GameObject[0];
+		NoTweens(fail);
 
 		play.PausePage = Obj("PausePage", canvas, false);
 		foreach (string b in new[] { "closeBtnPause", "Home_btn", "RetryLevel" })
@@ -154,11 +148,7 @@ public static class GameScene
 	{
 		LevelMissionpage brief = Obj(name, canvas, active).AddComponent<LevelMissionpage>();
 		Btn("MissionContinue", brief.gameObject);
-		brief.movefrom_obj = new GameObject[0];
-		brief.scalefrom_obj = new GameObject[0];
-		brief.fromLeft_obj = new GameObject[0];
-		brief.fromRight_obj = new GameObject[0];
-		brief.fromDown_obj = new GameObject[0];
+		NoTweens(brief);
 		brief.MyLevelMissionSprite = new System.Collections.Generic.List<Sprite>();
 		return brief;
 	}

@@ -72,10 +72,8 @@ public static class MenuScene
 		dinoPage.DinoNames = (string[])DinoNames.Clone();
 		dinoPage.UnlockPop_obj = Obj("DinoUnlockPop", menu.Upgrade_Ui, false);
 		dinoPage.movefrom_obj = new[] { Obj("DinoPanel", menu.Upgrade_Ui) };
-		dinoPage.fromLeft_obj = new GameObject[0];
 		dinoPage.scalefrom_obj = new[] { dinoPage.ClickButtons[3].gameObject };
-		dinoPage.fromRight_obj = new GameObject[0];
-		dinoPage.fromDown_obj = new GameObject[0];
+		NoTweens(dinoPage);
 
 		menu.LevelSelection_Ui = Obj("LevelPage", canvas, false);
 		LevelSelectionPage levelPage = menu.LevelSelection_Ui.AddComponent<LevelSelectionPage>();
@@ -92,10 +90,7 @@ public static class MenuScene
 			levelPage.Missions_level[i] = Txt("MissionText", Obj("MissionRow" + i, menu.LevelSelection_Ui));
 		levelPage.UnlockPop_obj = Obj("LevelUnlockPop", menu.LevelSelection_Ui, false);
 		levelPage.movefrom_obj = new[] { Obj("LevelPanel", menu.LevelSelection_Ui) };
-		levelPage.fromLeft_obj = new GameObject[0];
-		levelPage.scalefrom_obj = new GameObject[0];
-		levelPage.fromRight_obj = new GameObject[0];
-		levelPage.fromDown_obj = new GameObject[0];
+		NoTweens(levelPage);
 
 		menu.Store_Ui = Obj("StorePage", canvas, false);
 		Btn("Back_btn", menu.Store_Ui);
