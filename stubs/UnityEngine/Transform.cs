@@ -47,7 +47,7 @@ namespace UnityEngine
 			position = pos;
 			rotation = rot;
 			if (wasActive && !gameObject.activeInHierarchy)
-				UnityHost.DeactivateTree(gameObject, true);
+				UnityHost.DeactivateTree(gameObject);
 			else if (!wasActive && gameObject.activeInHierarchy)
 				UnityHost.ActivateTree(gameObject);
 		}

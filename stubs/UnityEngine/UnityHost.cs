@@ -152,7 +152,7 @@ namespace UnityEngine
 					ActivateTree(child.gameObject);
 		}
 
-		internal static void DeactivateTree(GameObject go, bool already = false)
+		internal static void DeactivateTree(GameObject go)
 		{
 			foreach (Component c in go.components.ToArray())
 			{
@@ -161,7 +161,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (child.gameObject.activeSelf)
-					DeactivateTree(child.gameObject, already);
+					DeactivateTree(child.gameObject);
 		}
 
 		internal static void ScheduleDestroy(Object obj, float delay)
