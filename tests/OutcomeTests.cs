@@ -24,6 +24,15 @@ public class OutcomeTests
 		BulletType.mee.StopShooting();
 	}
 
+	/// <summary>Through Loading back to the menu, which opens on the page ComingForLevels asks for.</summary>
+	static void BackInMenu()
+	{
+		UnityHost.Frames(3);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(MenuScript.myScript.Upgrade_Ui.activeSelf);
+		Assert.False(MenuScript.myScript.Menu_Ui.activeSelf);
+	}
+
 	[Fact]
 	public void G8_TheClockRunsRedAtTheEndAndTimeUpFailsOnce()
 	{
@@ -101,17 +110,13 @@ public class OutcomeTests
 		Assert.Equal(GTARewardType.videoRewardCoinsDouble, GameConfigs2018.currentRewardDetrails);
 
 		Levelcompletepage.mee.ButtonClicks(Build.Find("Nextlevel"));
-		UnityHost.Frames(3);
-		Assert.Equal("Menu", Application.loadedLevelName);
-		UnityHost.Frame();
-		Assert.True(MenuScript.myScript.Upgrade_Ui.activeSelf);
+		BackInMenu();
 		Assert.Equal(2, LevelSelectionPage.CurrentLevel);
 	}
 
 	[Fact]
 	public void G9_ReplayingAnEarlierLevelDoesNotChangeTheUnlocks()
 	{
-		Fresh();
 		Game(1);
 		PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, 3);
 		Begin();
@@ -120,10 +125,7 @@ public class OutcomeTests
 		Assert.True(Play.LevelCompletePage.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
 		Levelcompletepage.mee.ButtonClicks(Build.Find("charaselect"));
-		UnityHost.Frames(3);
-		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.True(MenuScript.myScript.Upgrade_Ui.activeSelf);
-		Assert.False(MenuScript.myScript.Menu_Ui.activeSelf);
+		BackInMenu();
 	}
 
 	[Fact]
@@ -158,10 +160,7 @@ public class OutcomeTests
 		UnityHost.Seconds(0.6f);
 		Assert.Equal(AdsPageType.lf, GameConfigs2018.currentPageType);
 		Play.LevelFailPage.GetComponent<LevelFailPage>().ButtonClicks(Build.Find("Retrylevel"));
-		UnityHost.Frames(3);
-		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.True(MenuScript.myScript.Upgrade_Ui.activeSelf);
-		Assert.False(MenuScript.myScript.Menu_Ui.activeSelf);
+		BackInMenu();
 	}
 
 	[Fact]
