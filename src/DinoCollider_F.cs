@@ -78,7 +78,7 @@ public class DinoCollider_F : MonoBehaviour {
 			print ("Level Complete");
 			print ("Count  Hydrant : " + Count_Stag);
 
-			// GameTimerHandler and PlayArea read the shared flag.
+			// GameTimerHandler reads the shared flag; PlayArea clears it.
 			Is_LeveComplete = DinoCollider.Is_LeveComplete = true;
 
 		}

@@ -103,7 +103,7 @@ public class GameTimerHandler : MonoBehaviour
                     }
                 }
             }
-            else if (CityTaskScript.myScript.TargetCountDone == CityTaskScript.myScript.TargetCount && !Is_LevelFail && gameMode != 1)
+            else if (Application.loadedLevelName == MenuScript.MainGameScene && CityTaskScript.myScript.TargetCountDone == CityTaskScript.myScript.TargetCount && !Is_LevelFail && gameMode != 1)
             {
                 tempLevelComplete = true;
                 if (DinoCollider.Is_LeveComplete && !Is_Temp1)

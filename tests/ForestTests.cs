@@ -37,6 +37,8 @@ public class ForestTests
 		Assert.Equal(2, ForestTaskScript.myScript.CurrentLevel);
 		Assert.Equal(new[] { 3, 3, 6 }, new[] { ForestTaskScript.myScript.Count_Stag, ForestTaskScript.myScript.Count_Zebra, ForestTaskScript.myScript.TargetCount });
 		Assert.Equal(200f, GameTimerHandler.myScript.mf_LevelCompleteTimer);
+		UnityHost.Seconds(1);
+		Assert.Equal("03 : 19", GameTimerHandler.myScript.TimerTxt.text);
 		Hit("Stag", 3);
 		Hit("Zebra", 2);
 		Assert.False(DinoCollider.Is_LeveComplete);
@@ -48,6 +50,15 @@ public class ForestTests
 		Assert.True(PlayArea.mYScript.LevelCompletePage.activeSelf);
 		Assert.Equal("IdleNew", Dino.MyDino[0].GetComponent<Animation>().clip);
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2));
+	}
+
+	[Fact]
+	public void F1_AForestLevelFailsWhenItsTimeRunsOut()
+	{
+		Forest(1, 1);
+		UnityHost.Seconds(101);
+		Assert.True(PlayArea.mYScript.PopUpLevelFail.transform.parent.gameObject.activeSelf);
+		Assert.Equal("Time Up!", PlayArea.mYScript.Failmsg_txt.text);
 	}
 
 	[Fact]
