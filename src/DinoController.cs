@@ -241,7 +241,7 @@ public class DinoController : MonoBehaviour
 
 	void WalkForward()
 	{
-		transform.Translate(0.9f * MoveDir * Time.deltaTime);
+		transform.Translate(0.9f * MoveDir * Time.deltaTime, Space.World);
 
 		if(!Is_Jump)
 		{
@@ -253,7 +253,7 @@ public class DinoController : MonoBehaviour
 	
 	void RunForward()
 	{
-		transform.Translate(Forward_speed*1.5f * MoveDir * Time.deltaTime);
+		transform.Translate(Forward_speed*1.5f * MoveDir * Time.deltaTime, Space.World);
 	
 		// Index 3 never switches to the run animation and keeps whatever clip is already playing.
 		if(!Is_Jump && DinoCount != 3)
@@ -277,7 +277,7 @@ public class DinoController : MonoBehaviour
 
 	void WalkBackward()
 	{
-		transform.Translate(0.5f * MoveDir * Time.deltaTime);
+		transform.Translate(-0.5f * MoveDir * Time.deltaTime, Space.World);
 		MyDino[DinoCount].gameObject.GetComponent<Animation>().CrossFade("WalkNew");
 
 	}

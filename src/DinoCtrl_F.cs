@@ -163,7 +163,7 @@ public class DinoCtrl_F : MonoBehaviour
 
 	void WalkForward()
 	{
-		transform.Translate(0.75f * MoveDir * Time.deltaTime);
+		transform.Translate(0.75f * MoveDir * Time.deltaTime, Space.World);
 		MyDino[DinoCount].gameObject.GetComponent<Animation>()["WalkNew"].speed = 1;
 
 		if(!Is_Jump)
@@ -176,7 +176,7 @@ public class DinoCtrl_F : MonoBehaviour
 	
 	void RunForward()
 	{
-		transform.Translate(1.25f * MoveDir * Time.deltaTime);
+		transform.Translate(1.25f * MoveDir * Time.deltaTime, Space.World);
 	
 		if(!Is_Jump && DinoCount != 3)
 		{
@@ -192,7 +192,7 @@ public class DinoCtrl_F : MonoBehaviour
 	
 	void WalkBackward()
 	{
-		transform.Translate(0.5f * MoveDir * Time.deltaTime);
+		transform.Translate(0.5f * MoveDir * Time.deltaTime, Space.World);
 		MyDino[DinoCount].gameObject.GetComponent<Animation>().CrossFade("WalkNew");
 		// Setting the walk clip's speed to -1 plays it in reverse; WalkForward sets it back to 1.
 		MyDino[DinoCount].gameObject.GetComponent<Animation>()["WalkNew"].speed = -1;

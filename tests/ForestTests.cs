@@ -84,7 +84,7 @@ public class ForestTests
 	}
 
 	[Fact]
-	public void WalkingForwardAfterBackingUpPlaysTheWalkClipForward()
+	public void WalkingForwardAfterBackingUpAndTurningPlaysTheWalkClipForwardAlongTheFacing()
 	{
 		Forest(1, 1);
 		AnimationState walk = Dino.MyDino[0].GetComponent<Animation>()["WalkNew"];
@@ -92,9 +92,14 @@ public class ForestTests
 		UnityHost.Frame();
 		Input.SetKey(KeyCode.DownArrow, false);
 		Assert.Equal(-1f, walk.speed);
-		Input.SetKey(KeyCode.UpArrow, true);
+		Input.SetKey(KeyCode.RightArrow, true);
+		UnityHost.Seconds(1);
+		Input.SetKey(KeyCode.RightArrow, false);
+		Vector3 start = Dino.transform.position;
+		Input.SetAxis("Vertical", 0.5f);
 		UnityHost.Frame();
-		Input.SetKey(KeyCode.UpArrow, false);
+		Input.SetAxis("Vertical", 0);
 		Assert.Equal(1f, walk.speed);
+		Assert.True(((Dino.transform.position - start).normalized - Dino.transform.right).magnitude < 0.01f);
 	}
 }

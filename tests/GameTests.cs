@@ -108,6 +108,9 @@ public class GameTests
 		stick.Release();
 		UnityHost.Frame();
 		Assert.Equal("IdleNew", clips.clip);
+		Vector3 facing = Dino.transform.right;
+		Assert.True((Moved(KeyCode.UpArrow).normalized - facing).magnitude < 0.01f);
+		Assert.True((Moved(KeyCode.DownArrow).normalized + facing).magnitude < 0.01f);
 
 		Rigidbody body = Dino.GetComponent<Rigidbody>();
 		Input.SetKey(KeyCode.Space, true);
@@ -121,6 +124,16 @@ public class GameTests
 		UnityHost.Seconds(0.6f);
 		Dino.JumpFromButton();
 		Assert.Equal(6000f, body.velocity.y);
+	}
+
+	/// <summary>How far the dino goes while the key is held for half a second.</summary>
+	static Vector3 Moved(KeyCode key)
+	{
+		Vector3 start = Dino.transform.position;
+		Input.SetKey(key, true);
+		UnityHost.Seconds(0.5f);
+		Input.SetKey(key, false);
+		return Dino.transform.position - start;
 	}
 
 	[Fact]

@@ -98,7 +98,7 @@ namespace UnityEngine
 
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-		public void Translate(Vector3 translation) { position += rotation * translation; }
+		public void Translate(Vector3 translation, Space relativeTo = Space.Self) { position += relativeTo == Space.World ? translation : rotation * translation; }
 
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
