@@ -58,6 +58,7 @@ public static class GameScene
 			Txt("TickText", game.MissionsObj_ui[i].gameObject);
 		}
 		game.LegendMapObj = Obj("LegendMap", canvas, false);
+		Btn("closeBtnPause", game.LegendMapObj);
 		game.MinmapCam = Obj("MiniMapCamera");
 		game.MinmapCam.AddComponent<Camera>();
 		Obj("MiniMapOverlay", game.MinmapCam).AddComponent<Camera>();
@@ -139,7 +140,7 @@ public static class GameScene
 		foreach (string b in new[] { "closeBtnPause", "Home_btn", "RetryLevel" })
 			Btn(b, play.PausePage);
 		play.MissionCompletePage = Obj("MissionCompletePage", canvas, false);
-		Btn("CloseTimePop", Obj("TimeUpPop", canvas));
+		Btn("CloseTimePop", Obj("TimeUpPop", canvas, false));
 		return play;
 	}
 
@@ -243,10 +244,10 @@ public static class GameScene
 		return go;
 	}
 
-	/// <summary>An animal that roams near the player and dies on contact.</summary>
+	/// <summary>An animal that roams near the player, on the ground at its height, and dies on contact.</summary>
 	public static RoamAnim1 Animal(string name, string tag, float x, float z, GameObject dinos)
 	{
-		GameObject go = Target(name, tag, x, z, 2);
+		GameObject go = At(Target(name, tag, x, z, 2), x, 0, z);
 		go.AddComponent<Animation>();
 		RoamAnim1 roam = go.AddComponent<RoamAnim1>();
 		roam.Animal1 = go;
@@ -260,6 +261,13 @@ public static class GameScene
 		Target("Tank", "militarytanker", TankPlace.x, TankPlace.z, 0, 4).AddComponent<TanksAi>();
 		Target("Statue", "wallstatue", StatuePlace.x, StatuePlace.z, 0, 6).AddComponent<TanksAi>();
 		Target("Soldier", "Soldier", -40, 60).AddComponent<SoldierController>();
+		// As many of each kind as the largest count a level asks in CityTaskScript.AssignTask:
+		// 4 tanks, 27 soldiers, 2 boats (the statue above is the one any level asks).
+		for (int i = 1; i < 4; i++)
+			Target("Tank" + i, "militarytanker", i * 30, -60, 0, 4).AddComponent<TanksAi>();
+		for (int i = 1; i < 27; i++)
+			Target("Soldier" + i, "Soldier", -130 + i * 10, 90).AddComponent<SoldierController>();
+		Target("Boat1", "boat", 0, 120, 1).AddComponent<NavMeshAgent>().gameObject.AddComponent<NaviMeshManager>();
 		GameObject hydrant = Target("Hydrant", "Hydrant", -30, 60);
 		BarrelBlast blast = hydrant.AddComponent<BarrelBlast>();
 		blast.BlastEffect = Obj("HydrantBlast", hydrant, false);

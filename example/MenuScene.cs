@@ -110,7 +110,7 @@ public static class MenuScene
 		menu.Level_imge = Img("LevelImage", menu.LevelSelection_Ui);
 
 		Sound_RS sound = Obj("SoundManager").AddComponent<Sound_RS>();
-		sound.mytxt = Txt("SoundText", menu.Settings_Ui);
+		sound.mytxt = Txt("SoundText", menu.Settings_Ui, "Sound on");
 		sound.Sound_Btn = GuiTex("SoundButton", null, 64, 64);
 
 		Extras(canvas);
@@ -152,12 +152,14 @@ public static class MenuScene
 		scroll.SpeedScroll = 50;
 		scroll.Maxlimit = -20f;
 		scroll.Minlimit = 0f;
+		scroll.Is_LevelSel = true;
 		LevelScroll2 scroll2 = Obj("LevelScroll2").AddComponent<LevelScroll2>();
 		scroll2.DragableObj = Obj("LevelStrip2");
 		scroll2.TouchTexture = GuiTex("LevelTouch2", null, 1280, 400);
 		scroll2.SpeedScroll = 50;
 		scroll2.Maxlimit = -20f;
 		scroll2.Minlimit = 0f;
+		scroll2.Is_LevelSel2 = true;
 		Upgrade_Scroll upScroll = Obj("UpgradeScroll").AddComponent<Upgrade_Scroll>();
 		upScroll.DragableObj = Obj("UpgradeStrip");
 		upScroll.ScrollerObj = At(Obj("UpgradeScroller"), 0, 0.3f, 0);
@@ -165,6 +167,7 @@ public static class MenuScene
 		upScroll.SpeedScroll = 50;
 		upScroll.Maxlimit = 20f;
 		upScroll.Minlimit = 0f;
+		upScroll.Is_UpgradePage = true;
 		upScroll.Camera_DR = Obj("UpgradeCamera").AddComponent<Camera>();
 		upScroll.Camera_Popup = Obj("PopupCamera", null, false).AddComponent<Camera>();
 

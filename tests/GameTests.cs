@@ -187,8 +187,7 @@ public class GameTests
 	{
 		Game(3);
 		Begin();
-		GameObject soldier = Build.Find("Soldier");
-		GameObject[] squad = { soldier, Extra(soldier, 1), Extra(soldier, 2), Extra(soldier, 3), Extra(soldier, 4) };
+		GameObject[] squad = { Build.Find("Soldier"), Build.Find("Soldier1"), Build.Find("Soldier2"), Build.Find("Soldier3"), Build.Find("Soldier4") };
 		Touch(squad[0]);
 		Assert.Equal("Soldiers: 1/4", Tick(0));
 		Assert.Equal(10, Hits.ScoreInGame);
@@ -229,13 +228,6 @@ public class GameTests
 		Assert.True(stag.Is_Died);
 		Assert.Equal("DieNew", stag.GetComponent<Animation>().clip);
 		Assert.True(stag.transform.GetChild(1).gameObject.activeSelf);
-	}
-
-	static GameObject Extra(GameObject original, int n)
-	{
-		GameObject copy = (GameObject)Object.Instantiate(original);
-		copy.transform.position = original.transform.position + new Vector3(0, 0, n * 10);
-		return copy;
 	}
 
 	[Fact]

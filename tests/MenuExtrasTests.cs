@@ -103,22 +103,15 @@ public class MenuExtrasTests
 	public void M9_ScrollStripsMoveOnlyForDragsStartedOnTheirTexture()
 	{
 		Menu();
-		LevelScroll.myScript.Is_LevelSel = true;
 		Transform strip = LevelScroll.myScript.DragableObj.transform;
 		Drag(new Vector3(900, 200, 0), new Vector3(-100, 0, 0));
 		Assert.True(strip.position.x < -20f);
+		Assert.True(LevelScroll2.myScript.DragableObj.transform.position.x < -20f);
 		UnityHost.Seconds(2f);
 		Assert.InRange(strip.position.x, -20.5f, -19.5f);
 		Drag(new Vector3(300, 600, 0), new Vector3(200, 0, 0));
 		Assert.InRange(strip.position.x, -20.5f, -19.5f);
-		LevelScroll.myScript.Is_LevelSel = false;
 
-		LevelScroll2.myScript.Is_LevelSel2 = true;
-		Drag(new Vector3(900, 200, 0), new Vector3(-100, 0, 0));
-		Assert.True(LevelScroll2.myScript.DragableObj.transform.position.x < -20f);
-		LevelScroll2.myScript.Is_LevelSel2 = false;
-
-		Upgrade_Scroll.myScript.Is_UpgradePage = true;
 		Transform upStrip = Upgrade_Scroll.myScript.DragableObj.transform;
 		Drag(new Vector3(300, 300, 0), new Vector3(0, 100, 0));
 		Assert.True(upStrip.position.y > 20f);

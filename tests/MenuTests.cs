@@ -236,5 +236,8 @@ public class MenuTests
 		sound.BtnClick();
 		Assert.Equal("Sound on", sound.mytxt.text);
 		Assert.Equal(1f, AudioListener.volume);
+		Application.LoadLevel("Menu");
+		UnityHost.Frames(2);
+		Assert.Equal("Sound on", Object.FindObjectOfType<Sound_RS>().mytxt.text);
 	}
 }

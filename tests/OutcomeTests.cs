@@ -24,6 +24,15 @@ public class OutcomeTests
 		BulletType.mee.StopShooting();
 	}
 
+	/// <summary>Shoots what stands ahead of the dino, placed at x, z facing as it spawned.</summary>
+	static void ShootFrom(float x, float z)
+	{
+		DinoController.myScript.transform.position = new Vector3(x, 0, z);
+		BulletType.mee.StartShooting();
+		UnityHost.Seconds(0.5f);
+		BulletType.mee.StopShooting();
+	}
+
 	/// <summary>Through Loading back to the menu, which opens on the page ComingForLevels asks for.</summary>
 	static void BackInMenu()
 	{
@@ -62,6 +71,7 @@ public class OutcomeTests
 	public void G8_ArcadeTimeUpBanksTheScoreAndFailsAfterClosingThePopup()
 	{
 		Game(3, 1);
+		Assert.Null(GameObject.Find("TimeUpPop"));
 		PlayerPrefs.SetInt(MyGameprefs.TotalScore, 100);
 		Touch(Build.Find("Car"));
 		Timer.mf_LevelCompleteTimer = 0.1f;
@@ -112,6 +122,21 @@ public class OutcomeTests
 		Levelcompletepage.mee.ButtonClicks(Build.Find("Nextlevel"));
 		BackInMenu();
 		Assert.Equal(2, LevelSelectionPage.CurrentLevel);
+	}
+
+	[Fact]
+	public void G9_LevelTwoIsPlayedToItsCompletePage()
+	{
+		Game(2);
+		Begin();
+		Touch(Build.Find("Soldier"));
+		ShootFrom(0, 0);
+		Assert.False(DinoCollider.Is_LeveComplete);
+		ShootFrom(0, -60);
+		Assert.True(DinoCollider.Is_LeveComplete);
+		UnityHost.Seconds(2.2f);
+		Assert.True(Play.LevelCompletePage.activeSelf);
+		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
 	}
 
 	[Fact]

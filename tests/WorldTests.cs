@@ -25,6 +25,9 @@ public class WorldTests
 		Assert.True(GamePlayScript.dragBegin);
 		Game_.StopDrag();
 		Assert.False(GamePlayScript.dragBegin);
+		Press("closeBtnPause");
+		Assert.False(Game_.LegendMapObj.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
 
 		Press("PauseBtn");
 		Assert.True(PlayArea.mYScript.PausePage.activeSelf);
@@ -88,11 +91,6 @@ public class WorldTests
 		Assert.True(Vector3.Distance(stag.transform.position, DinoController.myScript.transform.position) > Vector3.Distance(stagStart, DinoController.myScript.transform.position));
 		Assert.NotEqual(bearStart, bear.transform.position);
 		Assert.Equal("WalkNew", stag.GetComponent<Animation>().clip);
-		RoamAnim1 cow = Build.Find("Cow").GetComponent<RoamAnim1>();
-		DinoController.myScript.transform.position = cow.transform.position;
-		UnityHost.Frame();
-		Assert.True(cow.Is_Died);
-		Assert.Equal("DieNew", cow.GetComponent<Animation>().clip);
 
 		Transform walker = Build.Find("Person").transform;
 		Vector3 walkStart = walker.position;
@@ -100,6 +98,13 @@ public class WorldTests
 		Assert.InRange(walker.position.z - walkStart.z, 19f, 21f);
 		UnityHost.Seconds(22f);
 		Assert.True(walker.GetComponent<PeopleRunning>().Is_MoveBack);
+		Vector3 fled = stag.transform.position;
+		DinoController.myScript.transform.position = new Vector3(fled.x - 30, 0, fled.z);
+		Input.SetKey(KeyCode.UpArrow, true);
+		UnityHost.Seconds(6f);
+		Input.SetKey(KeyCode.UpArrow, false);
+		Assert.True(stag.Is_Died);
+		Assert.Equal("DieNew", stag.GetComponent<Animation>().clip);
 
 		CarSpeedControoler car = Object.FindObjectOfType<CarSpeedControoler>();
 		car.ChangeSpeed();
