@@ -177,6 +177,7 @@ public class DinoCollider : MonoBehaviour
 			Text_Up.myScript.TextUpClone2(10,Obj.transform.position);
 
 			PlayArea.mYScript.Sound_Human.Play();
+			Obj.GetComponent<SoldierController>().Is_Counted = true;
 			if(this.gameObject.layer != 15)
 			{
 				Obj.GetComponent<SoldierController>().RecieveDamage(100);

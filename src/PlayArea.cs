@@ -503,8 +503,8 @@ public class PlayArea : MonoBehaviour {
 
 						// Main scene raises the unlock only when this level equals the highest
 						// unlocked one, e.g. finishing level 4 with 4 unlocked stores
-						// Current1Level + 1.
-						if (CityTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt (MyGameprefs.UnLckLevels1)) {
+						// Current1Level + 1; it goes no further than the 15 levels.
+						if (CityTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt (MyGameprefs.UnLckLevels1) && CityTaskScript.myScript.CurrentLevel < 15) {
 								PlayerPrefs.SetInt (MyGameprefs.UnLckLevels1, PlayerPrefs.GetInt (MyGameprefs.Current1Level) + 1);
 
 								print (" " + CityTaskScript.myScript.CurrentLevel);

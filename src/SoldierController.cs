@@ -1,12 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// A soldier's health. At zero it dies once and is gone; DinoCollider does the mission count.
+/// A soldier's health. At zero it dies once and is gone. DinoCollider counts the soldiers it
+/// stomps; one shot or blasted is counted here through the same soldier branch, once.
 /// </summary>
 public class SoldierController : MonoBehaviour
 {
 	public float Health = 100f;
 	public bool Is_Dead = false;
+	public bool Is_Counted = false;
 
 	public void RecieveDamage(float damage)
 	{
@@ -17,6 +19,15 @@ public class SoldierController : MonoBehaviour
 		{
 			Is_Dead = true;
 			gameObject.SetActive(false);
+			if (!Is_Counted)
+			{
+				DinoCollider.myScript.FromBulletHit(gameObject, gameObject);
+				// Arcade (GameMode 1) keeps no targets, as DinoCollider.ForceObj skips the check there.
+				if (PlayerPrefs.GetInt(MyGameprefs.GameMode) != 1)
+				{
+					DinoCollider.myScript.TargetCheck();
+				}
+			}
 		}
 	}
 }

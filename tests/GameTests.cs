@@ -231,6 +231,22 @@ public class GameTests
 	}
 
 	[Fact]
+	public void G6_AShotSoldierCountsOnceLikeAStompedOne()
+	{
+		Game(3);
+		Begin();
+		Dino.transform.position = Build.Find("Soldier").transform.position - new Vector3(40, 1, 0);
+		BulletType.mee.StartShooting();
+		UnityHost.Seconds(0.8f);
+		BulletType.mee.StopShooting();
+		Assert.False(GameObject.Find("Soldier"));
+		Touch(Build.Find("Soldier1"));
+		Assert.Equal(2, DinoCollider.Count_Soldier);
+		Assert.Equal(2, Task.TargetCountDone);
+		Assert.Equal("Soldiers: 2/4", Tick(0));
+	}
+
+	[Fact]
 	public void G6_BreathHealsToFullAndAHydrantBlastCostsHalfItsDamage()
 	{
 		Game(2);

@@ -140,6 +140,28 @@ public class OutcomeTests
 	}
 
 	[Fact]
+	public void G9_TheLastLevelUnlocksNoFurther()
+	{
+		Game(15);
+		Begin();
+		Touch(Build.Find("Soldier"));
+		for (int i = 1; i < 15; i++)
+			Touch(Build.Find("Soldier" + i));
+		ShootFrom(0, -60);
+		ShootFrom(0, 0);
+		WinLevelOne();
+		UnityHost.Seconds(2.2f);
+		Assert.True(Play.LevelCompletePage.activeSelf);
+		Assert.Equal(15, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
+		Levelcompletepage.mee.ButtonClicks(Build.Find("charaselect"));
+		BackInMenu();
+		UnityHost.Seconds(1.5f);
+		Click("DinoPlay");
+		Assert.Equal("Mission 15", Text("MissionNum"));
+		Assert.Empty(UnityHost.Errors);
+	}
+
+	[Fact]
 	public void G9_ReplayingAnEarlierLevelDoesNotChangeTheUnlocks()
 	{
 		Game(1);
