@@ -41,15 +41,22 @@ public class GameConfigs2018 : MonoBehaviour
 		Application.OpenURL(url);
 	}
 
+	// Set while the rewarded video last asked for is the level-complete double offer.
+	bool levelCoinsDouble;
+
 	public void showAnyRewardedVideo(GTARewardType rewardType)
 	{
+		levelCoinsDouble = false;
 		currentRewardDetrails = rewardType;
 		Zenritro_UnityAdsManager.ShowUnityRewardedAd();
 	}
 
 	public void onVideoRewarded(bool watched)
 	{
-		GetComponent<CallBAcksVideoInapps>().VideoWatchedCallBacks(watched);
+		if (!levelCoinsDouble)
+			GetComponent<CallBAcksVideoInapps>().VideoWatchedCallBacks(watched);
+		else if (watched)
+			CallBAcksVideoInapps.afterDoubledMyCoins(rewardForThisLevel);
 	}
 
 	/// <summary>
@@ -64,9 +71,14 @@ public class GameConfigs2018 : MonoBehaviour
 		callBacks.showRotationAds_End();
 	}
 
+	/// <summary>
+	/// The level-complete offer: a watched video pays the level's coins (rewardForThisLevel) again.
+	/// </summary>
 	public void showPreLCScoreDouble()
 	{
-		showAnyRewardedVideo(GTARewardType.videoRewardCoinsDouble);
+		currentRewardDetrails = GTARewardType.videoRewardCoinsDouble;
+		levelCoinsDouble = true;
+		Zenritro_UnityAdsManager.ShowUnityRewardedAd();
 	}
 
 	public void resumeGamePlay()

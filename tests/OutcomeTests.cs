@@ -113,10 +113,11 @@ public class OutcomeTests
 		Assert.True(Play.LevelCompletePage.activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
 		Assert.Equal("300", Levelcompletepage.mee.LevelScore.text);
-		Assert.Equal(1300 + 200, PlayerPrefs.GetInt(MyGameprefs.Coinns));
-		Assert.Equal("1500", Levelcompletepage.mee.CoinsTxt.text);
+		Assert.Equal(1300 + 300, PlayerPrefs.GetInt(MyGameprefs.Coinns));
+		Assert.Equal("1600", Levelcompletepage.mee.CoinsTxt.text);
 		Assert.Equal(300, GameConfigs2018.rewardForThisLevel);
 		Assert.Contains("Social.ReportScore 1300 to leaderboard_coins: no user signed in", Debug.Lines);
+		Assert.Contains("Social.ReportScore 1600 to leaderboard_coins: no user signed in", Debug.Lines);
 		Assert.Equal(GTARewardType.videoRewardCoinsDouble, GameConfigs2018.currentRewardDetrails);
 
 		Levelcompletepage.mee.ButtonClicks(Build.Find("Nextlevel"));
@@ -162,15 +163,17 @@ public class OutcomeTests
 	}
 
 	[Fact]
-	public void G9_ReplayingAnEarlierLevelDoesNotChangeTheUnlocks()
+	public void G9_ReplayingAnEarlierLevelDoesNotChangeTheUnlocksAndASkippedVideoPaysNoDouble()
 	{
 		Game(1);
 		PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, 3);
 		Begin();
+		Advertisement.ViewerResult = ShowResult.Skipped;
 		WinLevelOne();
 		UnityHost.Seconds(2.5f);
 		Assert.True(Play.LevelCompletePage.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
+		Assert.Equal(300, PlayerPrefs.GetInt(MyGameprefs.Coinns));
 		Levelcompletepage.mee.ButtonClicks(Build.Find("charaselect"));
 		BackInMenu();
 	}
