@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Zenritro_GPGManager : MonoBehaviour
 {
-	public static string leaderBoardID = "leaderboard_coins";
+	static string leaderBoardID = "leaderboard_coins";
 
 	public static void submitScoreToLeaderBoard(int score)
 	{

@@ -62,7 +62,7 @@ public static class Host
 		for (int i = 0; i < dino; i++)
 			UpgardePage.mee.NextDino();
 		Click("DinoPlay");
-		LevelSelectionPage.CurrentLevel = level;
+		Assert.Equal("Mission " + level, Text("MissionNum"));
 		MenuScript.myScript.BUttonClick(Build.Find("LevelPlay"));
 		UnityHost.Frames(3);
 		Assert.Equal("SambaGamePlay", Application.loadedLevelName);

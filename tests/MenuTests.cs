@@ -196,7 +196,8 @@ public class MenuTests
 		Menu();
 		PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, 7);
 		LevelPage();
-		LevelSelectionPage.CurrentLevel = 7;
+		for (int i = 1; i < 7; i++)
+			Click("NextLevel");
 		Menu_.BUttonClick(Build.Find("LevelPlay"));
 		Assert.Equal(7, PlayerPrefs.GetInt(MyGameprefs.Current1Level));
 		Assert.Equal(new[] { "Statue", "Soldiers", "Tanks", "" }, MenuScript.TaskTextt);
@@ -215,9 +216,9 @@ public class MenuTests
 	{
 		Menu();
 		PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, 3);
-		LevelSelectionPage.CurrentLevel = 5;
 		LevelPage();
-		LevelSelectionPage.CurrentLevel = 5;
+		for (int i = 1; i < 5; i++)
+			Click("NextLevel");
 		Menu_.BUttonClick(Build.Find("LevelPlay"));
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.Current1Level));
 		Assert.Equal(new[] { "Soldiers", "Tanks", "", "" }, MenuScript.TaskTextt);

@@ -61,23 +61,13 @@ public static class CrossPlatformInput
 public class VirtualButton
 {
 	public string name { get; private set; }
-	public bool matchWithInputManager { get; private set; }
 	int lastPressedFrame = -5;
-	public bool pressed { get; private set; }
 
-	public VirtualButton(string name, bool matchToInputSettings)
-	{
-		this.name = name;
-		matchWithInputManager = matchToInputSettings;
-	}
+	public VirtualButton(string name) { this.name = name; }
 
-	public void Pressed()
-	{
-		pressed = true;
-		lastPressedFrame = Time.frameCount;
-	}
+	public void Pressed() { lastPressedFrame = Time.frameCount; }
 
-	public void Released() { pressed = false; }
+	public void Released() { }
 
 	public bool GetButtonDown { get { return lastPressedFrame == Time.frameCount; } }
 }
@@ -91,7 +81,7 @@ public abstract class AbstractButton
 	public virtual void Enable(string buttonName, bool pairedWithInputManager, Rect rect)
 	{
 		m_Rect = rect;
-		m_Button = new VirtualButton(buttonName, pairedWithInputManager);
+		m_Button = new VirtualButton(buttonName);
 		CrossPlatformInput.RegisterVirtualButton(m_Button);
 	}
 

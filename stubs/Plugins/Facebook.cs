@@ -12,11 +12,10 @@ namespace Facebook.Unity
 	{
 		string Error { get; }
 		string RawResult { get; }
-		bool Cancelled { get; }
 	}
 
 	public interface IAccessTokenRefreshResult : IResult { }
-	public interface IAppLinkResult : IResult { string Url { get; } }
+	public interface IAppLinkResult : IResult { }
 	public interface IPayResult : IResult { }
 
 	public class ErrorResult : IAccessTokenRefreshResult, IAppLinkResult, IPayResult
@@ -24,8 +23,6 @@ namespace Facebook.Unity
 		public ErrorResult(string call) { Error = call + ": not signed in"; }
 		public string Error { get; private set; }
 		public string RawResult { get { return "{\"error\":\"" + Error + "\"}"; } }
-		public bool Cancelled { get { return false; } }
-		public string Url { get { return string.Empty; } }
 	}
 
 	public static class Constants

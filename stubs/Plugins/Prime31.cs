@@ -8,7 +8,6 @@ namespace Prime31
 	public class GooglePurchase
 	{
 		public string productId;
-		public string orderId;
 	}
 
 	public static class GoogleIABManager
@@ -32,7 +31,7 @@ namespace Prime31
 			bool paid = payNext;
 			payNext = false;
 			if (paid)
-				GoogleIABManager.Succeeded(new GooglePurchase { productId = sku, orderId = "test-order" });
+				GoogleIABManager.Succeeded(new GooglePurchase { productId = sku });
 			else
 				GoogleIABManager.Failed("Purchase refused: unpaid (" + sku + ")", 1);
 		}

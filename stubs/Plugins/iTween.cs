@@ -1,6 +1,6 @@
 // Replacement for the iTween tweening library (written from the scripts' calls, not iTween's
-// code): MoveTo, MoveFrom, ScaleFrom and ValueTo really interpolate over frames. Keys are read
-// case-insensitively, as callers write both "scale" and "Scale".
+// code): MoveTo, MoveFrom, ScaleFrom and ValueTo really interpolate over frames. Hash lower-cases
+// the keys, as callers write both "scale" and "Scale".
 using System.Collections;
 using UnityEngine;
 
@@ -36,16 +36,13 @@ public class iTween : MonoBehaviour
 
 	static void Launch(GameObject target, Kind kind, Hashtable args)
 	{
-		Hashtable lower = new Hashtable();
-		foreach (DictionaryEntry e in args)
-			lower[e.Key.ToString().ToLowerInvariant()] = e.Value;
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
-		tween.args = lower;
-		tween.duration = Number(lower, "time", 1f);
-		tween.delay = Number(lower, "delay", 0f);
-		tween.local = lower["islocal"] is bool b && b;
-		tween.ease = lower["easetype"] is EaseType et ? et : EaseType.easeOutQuad;
+		tween.args = args;
+		tween.duration = Number(args, "time", 1f);
+		tween.delay = Number(args, "delay", 0f);
+		tween.local = args["islocal"] is bool b && b;
+		tween.ease = args["easetype"] is EaseType et ? et : EaseType.easeOutQuad;
 	}
 
 	static float Number(Hashtable args, string key, float fallback)

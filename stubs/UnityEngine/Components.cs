@@ -16,7 +16,6 @@ namespace UnityEngine
 		/// <summary>How many times Play was called.</summary>
 		public int playCount { get; private set; }
 		public void Play() { isPlaying = true; playCount++; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public class AnimationState
@@ -120,10 +119,10 @@ namespace UnityEngine
 		public Color color = Color.white;
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
+	public enum RigidbodyConstraints { None = 0, FreezePositionY = 4 }
 
 	/// <summary>Records the forces it is given; nothing moves by itself.</summary>
 	public class Rigidbody : Component
@@ -131,8 +130,6 @@ namespace UnityEngine
 		public float mass = 1f;
 		public Vector3 velocity;
 		public RigidbodyConstraints constraints;
-		public bool isKinematic;
-		public bool useGravity = true;
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
@@ -166,14 +163,13 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
-		/// <summary>Axis-aligned: center and size times the lossy scale around the position.</summary>
+		/// <summary>Axis-aligned: size times the lossy scale around the position.</summary>
 		internal Bounds WorldBounds()
 		{
 			Vector3 s = transform.lossyScale;
-			Vector3 c = transform.position + Vector3.Scale(center, s);
+			Vector3 c = transform.position;
 			Vector3 half = Vector3.Scale(size, s) * 0.5f;
 			half = new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
 			return new Bounds { min = c - half, max = c + half };
@@ -205,7 +201,6 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static void IgnoreCollision(Collider a, Collider b) { UnityHost.Ignore(a, b, true); }
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore) { UnityHost.Ignore(a, b, ignore); }
 		/// <summary>No ray casting here: finds nothing.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default(RaycastHit); return false; }
 	}
@@ -233,7 +228,6 @@ namespace UnityEngine
 	{
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public sealed class GUILayoutOption { }

@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale = 1f;
 
@@ -18,12 +17,11 @@ namespace UnityEngine
 			frameCount++;
 			deltaTime = step * timeScale;
 			time += deltaTime;
-			unscaledTime += step;
 		}
 
 		internal static void Reset()
 		{
-			deltaTime = time = unscaledTime = 0f;
+			deltaTime = time = 0f;
 			frameCount = 0;
 			timeScale = 1f;
 		}
@@ -33,27 +31,22 @@ namespace UnityEngine
 	{
 		/// <summary>Every logged line, newest last (the first 20000 kept).</summary>
 		public static readonly List<string> Lines = new List<string>();
-		/// <summary>Set by the host to echo the log to the console.</summary>
-		public static bool Echo;
 
 		static void Write(string kind, object message)
 		{
 			string line = kind + (message == null ? "Null" : message.ToString());
 			if (Lines.Count < 20000)
 				Lines.Add(line);
-			if (Echo)
-				Console.WriteLine(line);
 		}
 
 		public static void Log(object message) { Write(string.Empty, message); }
-		public static void LogWarning(object message) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogException(Exception e) { Write("Exception: ", e); }
 	}
 
-	public enum KeyCode { None, Space, Escape, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch
 	{
@@ -77,7 +70,6 @@ namespace UnityEngine
 		public static void SetKey(KeyCode key, bool held) { if (held) keys.Add(key); else keys.Remove(key); }
 		public static void SetMouseButton(int button, bool held) { mouse[button] = held; }
 		public static void SetAxis(string name, float value) { axes[name] = value; }
-		public static void SetTouches(params Touch[] touches) { touchList.Clear(); touchList.AddRange(touches); }
 
 		internal static void EndFrame()
 		{
@@ -99,15 +91,12 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !lastKeys.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && lastKeys.Contains(key); }
-		public static bool GetMouseButton(int button) { return mouse[button]; }
 		public static bool GetMouseButtonDown(int button) { return mouse[button] && !lastMouse[button]; }
 		public static bool GetMouseButtonUp(int button) { return !mouse[button] && lastMouse[button]; }
 		public static bool anyKey { get { return keys.Count > 0 || mouse[0] || mouse[1] || mouse[2]; } }
 		public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0f; }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 	}
 
 	public static class Screen
@@ -133,14 +122,10 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && v is float f ? f : 0f; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static string GetString(string key) { return GetString(key, string.Empty); }
 		public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
@@ -166,7 +151,6 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { UnityHost.RequestLoad(name); }
 		public static void LoadLevel(int index) { UnityHost.RequestLoad(UnityHost.SceneName(index)); }
 		public static float GetStreamProgressForLevel(string name) { return UnityHost.HasScene(name) ? 1f : 0f; }
-		public static float GetStreamProgressForLevel(int index) { return 1f; }
 		public static void Quit() { isQuitting = true; }
 		public static void OpenURL(string url) { OpenedUrls.Add(url); }
 	}

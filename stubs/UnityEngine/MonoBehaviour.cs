@@ -14,15 +14,6 @@ namespace UnityEngine
 			UnityHost.invokes.Add(new Invocation { target = this, method = methodName, time = Time.time + time });
 		}
 
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			UnityHost.invokes.Add(new Invocation { target = this, method = methodName, time = Time.time + time, repeat = repeatRate });
-		}
-
-		public void CancelInvoke() { UnityHost.invokes.RemoveAll(i => i.target == this); }
-
-		public void CancelInvoke(string methodName) { UnityHost.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-
 		public bool IsInvoking(string methodName) { return UnityHost.invokes.Exists(i => i.target == this && i.method == methodName); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -43,10 +34,6 @@ namespace UnityEngine
 			UnityHost.Step(s);
 			return new Coroutine(s);
 		}
-
-		public void StopCoroutine(string methodName) { UnityHost.coroutines.RemoveAll(s => s.owner == this && s.name == methodName); }
-
-		public void StopAllCoroutines() { UnityHost.coroutines.RemoveAll(s => s.owner == this); }
 	}
 
 	public class YieldInstruction { }

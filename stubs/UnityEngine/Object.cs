@@ -75,8 +75,6 @@ namespace UnityEngine
 			return (Object[])result;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original); }
-
 		public static Object Instantiate(Object original) { return CloneObject(original); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -184,7 +182,6 @@ namespace UnityEngine
 				UnityHost.ActivateTree(this);
 		}
 
-		public bool CompareTag(string t) { return tag == t; }
 
 		/// <summary>Calls the named method on every script of this object that has it.</summary>
 		public void SendMessage(string methodName, object value)
@@ -208,27 +205,10 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>()
-		{
-			List<T> list = new List<T>();
-			foreach (Component c in components)
-				if (c is T t && !c.destroyed)
-					list.Add(t);
-			return list.ToArray();
-		}
-
 		public Component[] GetComponentsInChildren(Type type)
 		{
 			List<Component> list = new List<Component>();
 			CollectInChildren(type, list);
-			return list.ToArray();
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			List<T> list = new List<T>();
-			foreach (Component c in GetComponentsInChildren(typeof(T)))
-				list.Add((T)(object)c);
 			return list.ToArray();
 		}
 
@@ -290,12 +270,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
-		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-
-		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-
-		public Component[] GetComponentsInChildren(Type type) { return owner.GetComponentsInChildren(type); }
-
 		internal new object MemberwiseClone() { return base.MemberwiseClone(); }
 	}
 
@@ -320,7 +294,5 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
 	}
 }

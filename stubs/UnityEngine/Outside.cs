@@ -9,14 +9,11 @@ namespace UnityEngine
 	/// <summary>Reads file:// and http(s) URLs at once; a PNG's size from its header.</summary>
 	public class WWW : IDisposable
 	{
-		public string url { get; private set; }
 		public string error { get; private set; }
 		public byte[] bytes { get; private set; }
-		public bool isDone { get { return true; } }
 
 		public WWW(string url)
 		{
-			this.url = url;
 			try
 			{
 				if (url.StartsWith("file://"))

@@ -1,13 +1,12 @@
 // Stand-in for the Unity engine (not Unity's code): Transform with a parent, children and a
 // local pose; world values are derived from the parents.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public enum Space { World, Self }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentValue;
 		internal List<Transform> children = new List<Transform>();
@@ -100,8 +99,6 @@ namespace UnityEngine
 
 		public void Translate(Vector3 translation, Space relativeTo = Space.Self) { position += relativeTo == Space.World ? translation : rotation * translation; }
 
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
@@ -135,7 +132,5 @@ namespace UnityEngine
 		}
 
 		public Transform FindChild(string path) { return Find(path); }
-
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 }

@@ -307,11 +307,6 @@ namespace UnityEngine
 				invokes.Remove(inv);
 				if (inv.target.destroyed)
 					continue;
-				if (inv.repeat > 0)
-				{
-					inv.time += inv.repeat;
-					invokes.Add(inv);
-				}
 				MethodInfo m = FindMethod(inv.target.GetType(), inv.method);
 				if (m != null)
 					Call(inv.target, m, null);
@@ -437,7 +432,6 @@ namespace UnityEngine
 		public MonoBehaviour target;
 		public string method;
 		public float time;
-		public float repeat;
 	}
 
 	internal sealed class CoroutineState
