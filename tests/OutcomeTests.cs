@@ -130,10 +130,10 @@ public class OutcomeTests
 	{
 		Game(2);
 		Begin();
-		Touch(Build.Find("Soldier"));
 		ShootFrom(0, 0);
-		Assert.False(DinoCollider.Is_LeveComplete);
 		ShootFrom(0, -60);
+		Assert.False(DinoCollider.Is_LeveComplete);
+		Touch(Build.Find("Soldier"));
 		Assert.True(DinoCollider.Is_LeveComplete);
 		UnityHost.Seconds(2.2f);
 		Assert.True(Play.LevelCompletePage.activeSelf);
