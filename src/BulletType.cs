@@ -38,11 +38,12 @@ public class BulletType : MonoBehaviour {
 	public void StopShooting()
 	{
 		CanShoot = false;
+		StopCoroutine ("Shootwithloop");
 		CnControls.SimpleJoystick.Isdraging = false;
 	}
 	
 	/// <summary>
-	/// Fires one volley at once, then one per second, until StopShooting clears CanShoot.
+	/// Fires one volley at once, then one per second, until StopShooting stops it.
 	/// </summary>
 	IEnumerator Shootwithloop(){
 		while (CanShoot) {

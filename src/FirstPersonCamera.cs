@@ -77,7 +77,7 @@ public class FirstPersonCamera : MonoBehaviour {
                 // only while pitch is between -2 and 25.
                 if (pitch > -2 && pitch < 25)
                 {
-                    transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, new Vector3(PitchStored, 6, 0), Time.deltaTime * 0.25f); // cam up down rotate
+                    transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(PitchStored, 6, 0), Time.deltaTime * 0.25f); // cam up down rotate
 
                 }
             }

@@ -152,6 +152,10 @@ public class GameTests
 		AssertAim(-15, 270, 180, cannons[2]);
 		UnityHost.Frame();
 		AssertAim(-15, 270, 180, cannons[0]);
+		Vector3 ahead = Dino.MyCameraa.transform.forward;
+		look.Drag(new Vector2(0, -10));
+		UnityHost.Seconds(1f);
+		Assert.True((ahead - Dino.MyCameraa.transform.forward).magnitude < 0.1f);
 	}
 
 	static void AssertAim(float x, float y, float z, GameObject cannon)
@@ -177,8 +181,11 @@ public class GameTests
 		UnityHost.Seconds(0.75f);
 		Assert.Equal(4, BulletGenrator.mb_ulletCount);
 		BulletType.mee.StopShooting();
+		BulletType.mee.StartShooting();
+		UnityHost.Seconds(0.98f);
+		BulletType.mee.StopShooting();
 		UnityHost.Seconds(2f);
-		Assert.Equal(4, BulletGenrator.mb_ulletCount);
+		Assert.Equal(7, BulletGenrator.mb_ulletCount);
 		Assert.False(CnControls.SimpleJoystick.Isdraging);
 	}
 

@@ -27,6 +27,8 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Begin(routine, null); }
 
+		public void StopCoroutine(string methodName) { UnityHost.coroutines.RemoveAll(s => s.owner == this && s.name == methodName); }
+
 		Coroutine Begin(IEnumerator routine, string name)
 		{
 			CoroutineState s = new CoroutineState { owner = this, routine = routine, name = name, startedFrame = Time.frameCount };
