@@ -200,6 +200,7 @@ public class DinoController : MonoBehaviour
 
 		if (CrossPlatformInput.GetButtonDown("Jump"))
 		{
+			JumpUp();
 			Is_Jump = true;
 		}
 		

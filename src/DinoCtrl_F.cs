@@ -122,6 +122,7 @@ public class DinoCtrl_F : MonoBehaviour
 
 		if (CrossPlatformInput.GetButtonDown("Jump"))
 		{
+			JumpUp();
 			Is_Jump = true;
 		}
 		

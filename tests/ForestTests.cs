@@ -84,7 +84,7 @@ public class ForestTests
 	}
 
 	[Fact]
-	public void WalkingForwardAfterBackingUpAndTurningPlaysTheWalkClipForwardAlongTheFacing()
+	public void WalkingForwardAfterBackingUpAndTurningPlaysTheWalkClipForwardAlongTheFacingAndTheJumpButtonJumps()
 	{
 		Forest(1, 1);
 		AnimationState walk = Dino.MyDino[0].GetComponent<Animation>()["WalkNew"];
@@ -101,5 +101,11 @@ public class ForestTests
 		Input.SetAxis("Vertical", 0);
 		Assert.Equal(1f, walk.speed);
 		Assert.True(((Dino.transform.position - start).normalized - Dino.transform.right).magnitude < 0.01f);
+
+		Input.mousePosition = new Vector3(1180, 120, 0);
+		Input.SetMouseButton(0, true);
+		UnityHost.Frames(2);
+		Input.SetMouseButton(0, false);
+		Assert.Equal(3000f, Dino.GetComponent<Rigidbody>().velocity.y);
 	}
 }

@@ -121,8 +121,9 @@ public class WorldTests
 
 		Input.mousePosition = new Vector3(1180, 120, 0);
 		Input.SetMouseButton(0, true);
-		UnityHost.Frame();
+		UnityHost.Frames(2);
 		Assert.True(CrossPlatformInput.GetButtonDown("Jump"));
+		Assert.Equal(3000f, DinoController.myScript.GetComponent<Rigidbody>().velocity.y);
 		UnityHost.Frame();
 		Assert.False(CrossPlatformInput.GetButtonDown("Jump"));
 		Input.SetMouseButton(0, false);

@@ -52,7 +52,8 @@ public static class CrossPlatformInput
 
 	public static void UnRegisterVirtualButton(string name) { buttons.Remove(name); }
 
-	/// <summary>True in the frame of the press of the named on-screen button.</summary>
+	/// <summary>True in the frame after the press of the named on-screen button, so every script's
+	/// Update sees it whichever runs first.</summary>
 	public static bool GetButtonDown(string name) { return buttons.TryGetValue(name, out VirtualButton b) && b.GetButtonDown; }
 
 	public static float GetAxis(string name) { return Input.GetAxis(name); }
@@ -69,7 +70,7 @@ public class VirtualButton
 
 	public void Released() { }
 
-	public bool GetButtonDown { get { return lastPressedFrame == Time.frameCount; } }
+	public bool GetButtonDown { get { return lastPressedFrame == Time.frameCount - 1; } }
 }
 
 /// <summary>Base of the scripts' on-screen buttons: a screen rect and its virtual button.</summary>
