@@ -54,7 +54,7 @@ public static class MenuScene
 		menu.lastPage_opened = new List<GameObject>();
 
 		menu.Menu_Ui = Obj("MenuPage", canvas);
-		foreach (string b in new[] { "MenuPlay", "set_btn", "Store_btn" })
+		foreach (string b in new[] { "MenuPlay", "ls_selection", "set_btn", "Store_btn" })
 			Btn(b, menu.Menu_Ui);
 
 		menu.Upgrade_Ui = Obj("DinoPage", canvas, false);

@@ -198,6 +198,7 @@ public class MenuScript : MonoBehaviour {
 	void LevelCheck()
 	{
 		UnLckLevelCount=PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1);
+		UnLckLevelCount2=PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2);
 		LevelSelectionPage.CurrentLevel=UnLckLevelCount;
 		print("------------->"+PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
 	}
@@ -300,8 +301,7 @@ public class MenuScript : MonoBehaviour {
 		
 		ButtonSound();
 		
-		// "ls_selection" also matches the DinoPlay block below, so that name runs both blocks in
-		// one click.
+		// "ls_selection" opens the dino page first, as OpenLevelSelection does.
 		if(_Obj.name=="MenuPlay" ||_Obj.name=="ls_selection")
 		{		
 			iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",1,"time",0.5f,"onupdatetarget",gameObject,"onupdate","tweenOnUpdateCallBack","easetype",iTween.EaseType.easeOutQuad));
@@ -397,8 +397,8 @@ public class MenuScript : MonoBehaviour {
 			iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",1,"time",0.5f,"onupdatetarget",gameObject,"onupdate","tweenOnUpdateCallBack","easetype",iTween.EaseType.easeOutQuad));	
 			
 			_Obj.transform.parent.gameObject.SetActive(false);
-			// From the no-cash popup, the popup itself is not pushed; instead the page beneath it
-			// is hidden and stays as the back target.
+			// From the no-cash popup, the popup itself is not pushed; instead the dino page beneath
+			// it is hidden and pushed as the back target.
 			if(_Obj.transform.parent.name!="NoCashPop")
 			{
 				lastPage_opened.Add(_Obj.transform.parent.gameObject);
@@ -406,12 +406,13 @@ public class MenuScript : MonoBehaviour {
 			else
 			{
 				Debug.Log(lastPage_opened.Count+" count ");
-				lastPage_opened[lastPage_opened.Count-1].gameObject.SetActive(false);
+				Upgrade_Ui.SetActive(false);
+				lastPage_opened.Add(Upgrade_Ui);
 			}
 			StoreIn();
 		}
 		
-		if(_Obj.name=="DinoPlay" ||_Obj.name=="ls_selection")
+		if(_Obj.name=="DinoPlay")
 		{
 			iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",1,"time",0.5f,"onupdatetarget",gameObject,"onupdate","tweenOnUpdateCallBack","easetype",iTween.EaseType.easeOutQuad));
 			_Obj.transform.parent.gameObject.SetActive(false);

@@ -7,9 +7,9 @@ public class Sound_RS : MonoBehaviour {
 	public Texture Sound_On_Texture;
 	
 	/// <summary>
-	/// Static, so the on/off state persists across scenes; the first Start turns sound on.
+	/// Static, so the on/off state persists across scenes; sound starts on.
 	/// </summary>
-	public static bool Sound = false;
+	public static bool Sound = true;
 	
 	private bool Is_SoundBtn=false;
 
@@ -22,9 +22,8 @@ public class Sound_RS : MonoBehaviour {
 	    if(Sound) {
 		}
 		else {
-			Sound = true;
-			mytxt.text = "Sound on";
-			AudioListener.volume=1;
+			mytxt.text = "Sound off";
+			AudioListener.volume=0;
 		}
 	}
 	

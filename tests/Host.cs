@@ -12,7 +12,7 @@ public static class Host
 	{
 		Build.Boot();
 		typeof(HelpPopUp).GetField("_popUpshown", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-		Sound_RS.Sound = false;
+		Sound_RS.Sound = true;
 		UpgardePage.CountM = 0;
 		LevelSelectionPage.CountM = 0;
 		MenuScript.ComingForLevels = false;

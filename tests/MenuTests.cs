@@ -42,9 +42,9 @@ public class MenuTests
 	public void M2_NavigationShowsThePagePushingAndPoppingOneEach()
 	{
 		Menu();
-		Click("MenuPlay");
+		Click("ls_selection");
 		Assert.True(Menu_.Upgrade_Ui.activeSelf);
-		Assert.False(Menu_.Menu_Ui.activeSelf);
+		Assert.False(Menu_.Menu_Ui.activeSelf || Menu_.LevelSelection_Ui.activeSelf);
 		Click("DinoBuy");
 		Click("DinoPlay");
 		Assert.True(Menu_.LevelSelection_Ui.activeSelf);
@@ -62,13 +62,12 @@ public class MenuTests
 		Menu_.BUttonClick(Menu_.Nocash_Ui.transform.Find("Store_btn").gameObject);
 		UnityHost.Seconds(0.8f);
 		Assert.True(Menu_.Store_Ui.activeSelf);
-		Assert.False(Menu_.Nocash_Ui.activeSelf);
-		Assert.Equal(new[] { Menu_.Menu_Ui }, Menu_.lastPage_opened);
-		Menu_.BUttonClick(Menu_.Store_Ui.transform.Find("Back_btn").gameObject);
-		UnityHost.Seconds(0.8f);
+		Assert.False(Menu_.Nocash_Ui.activeSelf || Menu_.Upgrade_Ui.activeSelf);
+		Click("Back_btn");
+		Assert.True(Menu_.Upgrade_Ui.activeSelf);
+		Click("Back_btn");
 		Assert.True(Menu_.Menu_Ui.activeSelf);
 		Assert.Empty(Menu_.lastPage_opened);
-		Menu_.Upgrade_Ui.SetActive(false);
 
 		Click("set_btn");
 		Assert.True(Menu_.Settings_Ui.activeSelf);
@@ -234,11 +233,13 @@ public class MenuTests
 		sound.BtnClick();
 		Assert.Equal("Sound off", sound.mytxt.text);
 		Assert.Equal(0f, AudioListener.volume);
+		Application.LoadLevel("Menu");
+		UnityHost.Frames(2);
+		sound = Object.FindObjectOfType<Sound_RS>();
+		Assert.Equal("Sound off", sound.mytxt.text);
+		Assert.Equal(0f, AudioListener.volume);
 		sound.BtnClick();
 		Assert.Equal("Sound on", sound.mytxt.text);
 		Assert.Equal(1f, AudioListener.volume);
-		Application.LoadLevel("Menu");
-		UnityHost.Frames(2);
-		Assert.Equal("Sound on", Object.FindObjectOfType<Sound_RS>().mytxt.text);
 	}
 }
