@@ -122,7 +122,7 @@ public static void jarclass(string method,string msgg)
 	public static void ApplicationQuit() {
 		using (AndroidJavaClass myjavaObj = new AndroidJavaClass ("com.unity3d.player.UnityPlayer")) {
 			AndroidJavaObject currentActivity = myjavaObj.GetStatic<AndroidJavaObject> ("currentActivity");
-			currentActivity.Call<bool> ("finish",new object[]{true});
+			currentActivity.Call ("finish");
 		}
 	}
     public static bool isGameInstalled(string gamePackageID) {

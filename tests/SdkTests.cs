@@ -76,7 +76,7 @@ public class SdkTests
 		Zenritro_Utils2018.usePromoCode("CODE1");
 		Assert.Equal(activity + ".showPromoCode(CODE1, xyzzyx)", AndroidJavaObject.Calls.Last());
 		Zenritro_Utils2018.ApplicationQuit();
-		Assert.Equal("com.unity3d.player.UnityPlayer.currentActivity.finish(True)", AndroidJavaObject.Calls.Last());
+		Assert.Equal("com.unity3d.player.UnityPlayer.currentActivity.finish()", AndroidJavaObject.Calls.Last());
 		Zenritro_Utils2018.ApplicationSendBack();
 		Assert.Equal("com.unity3d.player.UnityPlayer.currentActivity.moveTaskToBack(True)", AndroidJavaObject.Calls.Last());
 		Assert.False(Zenritro_Utils2018.isGameInstalled("com.other.game"));
