@@ -189,6 +189,7 @@ public class DinoCollider : MonoBehaviour
 				CityTaskScript.myScript.TargetCountDone ++;
 				CheckDataObj(CityTaskScript.myScript.TickObj_Soldier , CityTaskScript.myScript.TickObj_Soldier.transform.GetChild (1).GetComponent<Text>(),Count_Soldier,CityTaskScript.myScript.Count_Soldier,SoldierData);
 			}
+			ForceObj(0 ,Obj.gameObject,false , false);
 		}
 
 		// Uses the default arguments, so noY and _remove are both false.
@@ -215,7 +216,6 @@ public class DinoCollider : MonoBehaviour
 		if(Obj.gameObject.tag == "Tree_Palm" && Obj.gameObject.GetComponent<Rigidbody>() == null)
 		{
 			ScoreInGame += 5;
-			Text_Up.myScript.TextUpClone2(5,Obj.transform.position);
 			Text_Up.myScript.TextUpClone2(5,Obj.transform.position);
 			ForceObj(50 ,Obj.gameObject,false , false);
 		}
@@ -466,8 +466,8 @@ public class DinoCollider : MonoBehaviour
 			}
 			ForceObj(60 ,Obj.gameObject,false , false);
 		}
-		// Runs for any soldier still tagged "Soldier", including ones with a Rigidbody, so every
-		// soldier hit deals this damage.
+		// Runs for any soldier still tagged "Soldier", including ones with a Rigidbody; one counted
+		// above was already retagged by ForceObj.
 		if(Obj.gameObject.tag == "Soldier")
 		{
 			Obj.GetComponent<SoldierController>().RecieveDamage(1000);

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// A soldier's health. At zero it dies once, is gone and the level's completion is checked.
-/// DinoCollider counts the soldiers it stomps; one shot or blasted is counted here through the
-/// same soldier branch, once.
+/// A soldier's health. At zero it dies once and is gone. DinoCollider counts the soldiers it
+/// stomps, and its soldier branch checks the level's completion; one shot or blasted is counted
+/// here through the same branch, once.
 /// </summary>
 public class SoldierController : MonoBehaviour
 {
@@ -23,11 +23,6 @@ public class SoldierController : MonoBehaviour
 			if (!Is_Counted)
 			{
 				DinoCollider.myScript.FromBulletHit(gameObject, gameObject);
-			}
-			// Arcade (GameMode 1) keeps no targets, as DinoCollider.ForceObj skips the check there.
-			if (PlayerPrefs.GetInt(MyGameprefs.GameMode) != 1)
-			{
-				DinoCollider.myScript.TargetCheck();
 			}
 		}
 	}

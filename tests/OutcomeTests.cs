@@ -135,6 +135,7 @@ public class OutcomeTests
 		Assert.False(DinoCollider.Is_LeveComplete);
 		Touch(Build.Find("Soldier"));
 		Assert.True(DinoCollider.Is_LeveComplete);
+		Assert.Equal(DinoCollider.DamageScore, PlayerPrefs.GetInt(MyGameprefs.LevelScore));
 		UnityHost.Seconds(2.2f);
 		Assert.True(Play.LevelCompletePage.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1));
