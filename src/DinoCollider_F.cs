@@ -138,9 +138,8 @@ public class DinoCollider_F : MonoBehaviour {
 					print("This is");
 
 
-					// The score text only updates inside the target branch, so hits past the
-					// target, or on kinds with no target, leave the display behind until the next
-					// counted hit.
+					// Hits past the target, or on kinds with no target, get the score text at the
+					// end of the contact.
 					Text_ScoreInGame.text = ScoreInGame.ToString();
 
 					TargetCheck();
@@ -518,6 +517,7 @@ public class DinoCollider_F : MonoBehaviour {
 			}
 		}
 
+		Text_ScoreInGame.text = ScoreInGame.ToString();
 
 
 

@@ -220,7 +220,8 @@ public class ExitNewUI :MonoBehaviour
 
         if (www.error == null)
         {
-                allExitImagesAndlinks.Add(new exitImageDetails(Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0)),linkto));
+                Texture2D tex = www.texture;
+                allExitImagesAndlinks.Add(new exitImageDetails(Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0, 0)),linkto));
                 Debug.Log("all Images in exitimages=" + allExitImagesAndlinks.Count + " linkto=" + linkto);
         }
         else
@@ -228,6 +229,7 @@ public class ExitNewUI :MonoBehaviour
             Debug.Log("Not Loaded.." + imgg + " reson=" + www.error);
 
         }
+        www.Dispose();
 
     }
 

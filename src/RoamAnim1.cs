@@ -131,9 +131,9 @@ public class RoamAnim1 : MonoBehaviour
         if (Obj.gameObject.tag == "Tree")
         {
             if (TowardsDino)
-                TowardsDino = true;
-            else
                 TowardsDino = false;
+            else
+                TowardsDino = true;
         }
 
         // Is_Died makes this run only once, and it also stops Update from moving the animal.

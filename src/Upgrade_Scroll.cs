@@ -119,7 +119,7 @@ public class Upgrade_Scroll : MonoBehaviour {
 		{
 			if(ScrollerObj.transform.position.y <= 0.5f)
 			{
-				ScrollerObj.transform.localPosition = new Vector3(ScrollerObj.transform.position.x,(Offset*(-0.25f)) + ScrollerObj.transform.position.y,ScrollerObj.transform.position.z);				
+				ScrollerObj.transform.position = new Vector3(ScrollerObj.transform.position.x,(Offset*(-0.25f)) + ScrollerObj.transform.position.y,ScrollerObj.transform.position.z);				
 			}
 		}
 		
