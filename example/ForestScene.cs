@@ -26,9 +26,7 @@ public static class ForestScene
 		DinoCollider_F hits = dino.AddComponent<DinoCollider_F>();
 		hits.Text_ScoreInGame = Obj("ForestScore").AddComponent<GUIText>();
 		control.MyDino = new[] { dino };
-		GUITexture jump = GuiTex("JumpButton", null, 100, 100);
-		jump.transform.position = new Vector3(0.9f, 0.1f, 0);
-		jump.gameObject.AddComponent<ButtonB>().buttonName = "Jump";
+		GameScene.JumpButton();
 
 		string[] animals = { "Stag", "Zebra", "Sheep", "DinoChild2", "DinoChild5", "DinoChild3", "DinoChild1", "Bear", "Cow" };
 		for (int kind = 0; kind < animals.Length; kind++)

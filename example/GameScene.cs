@@ -205,10 +205,16 @@ public static class GameScene
 		CnControls.SimpleJoystick look = Obj("CameraStick", canvas).AddComponent<CnControls.SimpleJoystick>();
 		look.HorizontalAxisName = "CameraX";
 		look.VerticalAxisName = "CameraY";
+		JumpButton();
+		return root;
+	}
+
+	/// <summary>The on-screen Jump button at the lower right that the dino controllers read.</summary>
+	public static void JumpButton()
+	{
 		GUITexture jump = GuiTex("JumpButton", null, 100, 100);
 		jump.transform.position = new Vector3(0.9f, 0.1f, 0);
 		jump.gameObject.AddComponent<ButtonB>().buttonName = "Jump";
-		return root;
 	}
 
 	/// <summary>The 48 pooled bullets; each bullet's BarrelBlast handles what it enters.</summary>
