@@ -108,11 +108,11 @@ public class DinoCollider : MonoBehaviour
 	/// Adds a new AudioSource on every call, so repeated hits on the same object stack sources on
 	/// it.
 	/// </summary>
-	void AddSound(GameObject Obj , AudioClip aa)
+	void AddSound(GameObject Obj , AudioClip clip)
 	{
-		AudioSource asd =  Obj.gameObject.AddComponent<AudioSource>();
-		asd.clip = aa;
-		asd.Play ();
+		AudioSource source =  Obj.gameObject.AddComponent<AudioSource>();
+		source.clip = clip;
+		source.Play ();
 	}
 	public void FromBulletHit(GameObject Obj,GameObject MainObj)
 	{
@@ -143,8 +143,6 @@ public class DinoCollider : MonoBehaviour
 			if(DinoController.myScript.MainDino_player .DinoMainHealth< DinoController.myScript.MainDino_player .DinoHealth)
 				DinoController.myScript.MainDino_player .DinoHealth =DinoController.myScript.MainDino_player .DinoMainHealth;
 			
-			// If both health values are integers this division truncates, so the bar shows only
-			// empty or full.
 			DinoController.myScript.HealthObj_ui.fillAmount = (DinoController.myScript.MainDino_player .DinoHealth/ DinoController.myScript.MainDino_player .DinoMainHealth);
 			Obj.gameObject.SetActive(false);
 			
@@ -724,9 +722,9 @@ public class DinoCollider : MonoBehaviour
 	/// remainCount is the count so far and mainCount the target; at or above the target the label
 	/// turns green and reads "Task Completed".
 	/// </summary>
-	public void CheckDataObj(GameObject TickObk , Text TextObj , int remainCount , int mainCount , string Mdata)
+	public void CheckDataObj(GameObject TickObj , Text TextObj , int remainCount , int mainCount , string Mdata)
 	{
-		if(TickObk != null)
+		if(TickObj != null)
 		{
 			if(remainCount >= mainCount)
 			{
@@ -739,8 +737,7 @@ public class DinoCollider : MonoBehaviour
 				// before ':' is reused, e.g. "Cars" with 2 of 5 becomes "Cars: 2/5". The value
 				// written to Mdata never reaches the caller because strings are passed by value.
 				Mdata = remainCount == 1?TextObj.text: TextObj.text.Split(':')[0];
-				string Stings = (remainCount)+"/"+mainCount;
-				TextObj.text = Mdata+": "+Stings;
+				TextObj.text = Mdata+": "+remainCount+"/"+mainCount;
 			}
 		}
 	}

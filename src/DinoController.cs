@@ -58,20 +58,18 @@ public class DinoController : MonoBehaviour
 
 		// Levels are stored 1-based in prefs, so level 1 maps to LevelsObj[0]; an unset preference
 		// yields index -1 and throws.
-		GameObject tempobj = (GameObject)Instantiate (LevelsObj [PlayerPrefs.GetInt (MyGameprefs.Current1Level)-1]);
+		GameObject levelObj = (GameObject)Instantiate (LevelsObj [PlayerPrefs.GetInt (MyGameprefs.Current1Level)-1]);
 
-		tempobj.transform.parent = MyDinoPlaces.transform;
-
-		GameObject obj = tempobj;
+		levelObj.transform.parent = MyDinoPlaces.transform;
 
 
-		obj.SetActive (true);
+		levelObj.SetActive (true);
 
 		// The dinosaur's parent is moved rather than the dinosaur itself, so the spawned level
 		// object acts as the start position and facing.
-		MyDino [DinoCount].transform.parent.transform.position = obj.transform.position;
+		MyDino [DinoCount].transform.parent.transform.position = levelObj.transform.position;
 
-		MyDino [DinoCount].transform.parent.transform.rotation = obj.transform.rotation;
+		MyDino [DinoCount].transform.parent.transform.rotation = levelObj.transform.rotation;
 	}
 
 	void Start()
