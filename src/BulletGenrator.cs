@@ -3,7 +3,7 @@ using UnityEngine;
 public class BulletGenrator : MonoBehaviour {
 
 	public ParticleSystem FireeEffect;
-	public  static int mb_ulletCount=0;
+	public  static int bulletCount=0;
 	void Start () {
 		this.transform.LookAt(Dino_Obj.mee.TargetPoint.transform);
 	}
@@ -14,16 +14,16 @@ public class BulletGenrator : MonoBehaviour {
 		
 		// The static index is shared by all generators and wraps at 48, so the pool needs at least
 		// 48 children.
-		if (mb_ulletCount>=48) {
-			mb_ulletCount=0;
+		if (bulletCount>=48) {
+			bulletCount=0;
 		}
 
-		GameObject b_alltBullets=BulletType.mee.AllBullets.transform.GetChild(mb_ulletCount).gameObject;
-		b_alltBullets.transform.position=this.transform.position;
-		b_alltBullets.transform.LookAt(pointObj);
-		b_alltBullets.GetComponent<MyBullet>().canMove=true;
-		b_alltBullets.SetActive(true);
-		mb_ulletCount++;
+		GameObject bullet=BulletType.mee.AllBullets.transform.GetChild(bulletCount).gameObject;
+		bullet.transform.position=this.transform.position;
+		bullet.transform.LookAt(pointObj);
+		bullet.GetComponent<MyBullet>().canMove=true;
+		bullet.SetActive(true);
+		bulletCount++;
 	}
 
 }

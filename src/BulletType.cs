@@ -22,8 +22,8 @@ public class BulletType : MonoBehaviour {
 	public void ShootFromDino()
 	{
 		// One bullet per shoot point, all aimed at the player dino's TargetPoint.
-		foreach (BulletGenrator t_gens in DinoController.myScript.MainDino_player.ShootPoint) {
-				t_gens.shootBullet(DinoController.myScript.MainDino_player.gameObject.GetComponent<Dino_Obj>().TargetPoint.transform);
+		foreach (BulletGenrator generator in DinoController.myScript.MainDino_player.ShootPoint) {
+				generator.shootBullet(DinoController.myScript.MainDino_player.gameObject.GetComponent<Dino_Obj>().TargetPoint.transform);
 		}
 		Sound_Bullet.Play ();
 	}

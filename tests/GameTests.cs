@@ -170,7 +170,7 @@ public class GameTests
 		Game(2);
 		Begin();
 		Transform pool = BulletType.mee.AllBullets.transform;
-		BulletGenrator.mb_ulletCount = 46;
+		BulletGenrator.bulletCount = 46;
 		BulletType.mee.StartShooting();
 		Assert.True(CnControls.SimpleJoystick.Isdraging);
 		Assert.Equal(new[] { 0, 46, 47 }, Enumerable.Range(0, 48).Where(i => pool.GetChild(i).gameObject.activeSelf));
@@ -179,13 +179,13 @@ public class GameTests
 		UnityHost.Seconds(0.3f);
 		Assert.True(Vector3.Distance(pool.GetChild(0).position, target) < before - 10f);
 		UnityHost.Seconds(0.75f);
-		Assert.Equal(4, BulletGenrator.mb_ulletCount);
+		Assert.Equal(4, BulletGenrator.bulletCount);
 		BulletType.mee.StopShooting();
 		BulletType.mee.StartShooting();
 		UnityHost.Seconds(0.98f);
 		BulletType.mee.StopShooting();
 		UnityHost.Seconds(2f);
-		Assert.Equal(7, BulletGenrator.mb_ulletCount);
+		Assert.Equal(7, BulletGenrator.bulletCount);
 		Assert.False(CnControls.SimpleJoystick.Isdraging);
 	}
 

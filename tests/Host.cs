@@ -21,7 +21,7 @@ public static class Host
 		GameConfigs2018.fromPromo = false;
 		GameConfigs2018.isTester = false;
 		CnControls.SimpleJoystick.PointerMove = false;
-		BulletGenrator.mb_ulletCount = 0;
+		BulletGenrator.bulletCount = 0;
 	}
 
 	/// <summary>A fresh run that loads the menu and lets its shutter open.</summary>
