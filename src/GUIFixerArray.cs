@@ -36,7 +36,7 @@ public class GUIFixerArray : MonoBehaviour
         for (int i = 0; i < Texts.Length; i++)
         {
             // Font size is screen width / 35, so 1280 px wide gives 36.
-            Texts[i].fontSize = (int)TextValue / 35;
+            Texts[i].fontSize = TextValue / 35;
         }
         for (int i = 0; i < FullScreenTex.Length; i++)
         {

@@ -47,7 +47,7 @@ public class GUIFixerNew : MonoBehaviour
         for (int i = 0; i < Texts.Length; i++)
         {
             // Integer division: 1280 / 35 gives 36.
-            Texts[i].fontSize = (int)TextValue / 35;
+            Texts[i].fontSize = TextValue / 35;
         }
         for (int i = 0; i < FullScreenTex.Length; i++)
         {

@@ -49,7 +49,7 @@ public class GameTimerHandler : MonoBehaviour
 
     void Start()
     {
-        TimerTxt.text = string.Empty + min.ToString("00") + " : " + sec.ToString("00");
+        TimerTxt.text = min.ToString("00") + " : " + sec.ToString("00");
         gameMode = PlayerPrefs.GetInt(MyGameprefs.GameMode);
     }
 
@@ -124,7 +124,7 @@ public class GameTimerHandler : MonoBehaviour
         if (min <= 0 && sec <= 5) {
             TimerTxt.text = "<color=#FF0000FF>" + min.ToString("00") + " : " + sec.ToString("00") + "</color>";
         } else
-            TimerTxt.text = string.Empty + min.ToString("00") + " : " + sec.ToString("00");
+            TimerTxt.text = min.ToString("00") + " : " + sec.ToString("00");
 
     }
 

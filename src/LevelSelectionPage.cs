@@ -28,7 +28,7 @@ public class LevelSelectionPage : MonoBehaviour {
 	void OnEnable(){
 		print ("__OnEnable");
 		// Coin count is read from PlayerPrefs each time the page opens.
-		CoinsTxt.text = string.Empty + PlayerPrefs.GetInt (MyGameprefs.Coinns);
+		CoinsTxt.text = "" + PlayerPrefs.GetInt (MyGameprefs.Coinns);
 
 		float delay2 = 0.8f;
 		foreach (GameObject G1 in movefrom_obj) {

@@ -31,12 +31,12 @@ public class Sound_RS : MonoBehaviour {
 	    	
 			if(Input.GetMouseButtonDown(0))
 			{
-				MovementControl ((Vector2)Input.mousePosition);
+				MovementControl (Input.mousePosition);
 			}
 					
 			if(Input.GetMouseButtonUp(0))	
 			{
-				MovementControl2((Vector2)Input.mousePosition);
+				MovementControl2(Input.mousePosition);
 			}	
 		
 	    
