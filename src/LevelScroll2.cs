@@ -18,7 +18,7 @@ public class LevelScroll2 : MonoBehaviour
 
     bool Is_OnTexture;
 
-    float Diff_Y;
+    float Diff_X;
 
     float Init_X;
 
@@ -60,14 +60,14 @@ public class LevelScroll2 : MonoBehaviour
 
             if (MouseClickDown && Is_OnTexture)
             {
-                Diff_Y = Input.mousePosition.x - Init_X;
+                Diff_X = Input.mousePosition.x - Init_X;
 
                 Init_X = Input.mousePosition.x;
 
                 // One pixel moved is 0.001 * SpeedScroll in world x.
-                Offset = Diff_Y * 0.001f;
+                Offset = Diff_X * 0.001f;
 
-                if (Diff_Y < 0.1f && Diff_Y > -0.1f)
+                if (Diff_X < 0.1f && Diff_X > -0.1f)
                     isMoving = false;
                 else
                     isMoving = true;

@@ -27,7 +27,7 @@ public class Upgrade_Scroll : MonoBehaviour {
 	
 	
 	private float Diff_Y  =0.0f;
-	private float Init_X  =0.0f;
+	private float Init_Y  =0.0f;
 	private float Offset  =0.0f;
 	
 	
@@ -65,8 +65,7 @@ public class Upgrade_Scroll : MonoBehaviour {
 				Is_OnTexture = true;	
 			}
 			
-			// Init_X holds the previous mouse y, not x.
-			Init_X = Input.mousePosition.y;	
+			Init_Y = Input.mousePosition.y;	
 			MouseClickDown = true;	
 		}
 		
@@ -84,8 +83,8 @@ public class Upgrade_Scroll : MonoBehaviour {
 		if(MouseClickDown && Is_OnTexture)
 		{
 			
-			Diff_Y = Input.mousePosition.y - Init_X;
-			Init_X = Input.mousePosition.y;	
+			Diff_Y = Input.mousePosition.y - Init_Y;
+			Init_Y = Input.mousePosition.y;	
 			// Drag speed: a 50 px move gives offset 0.05, then multiplied by SpeedScroll.
 			Offset = Diff_Y*0.001f;  // So if we put it at 0.01 it would be 10 times faster.
 			
