@@ -212,9 +212,9 @@ public class ExitNewUI :MonoBehaviour
         }
     }
 
-    IEnumerator LoadImageForPopup(string imgg,string linkto)
+    IEnumerator LoadImageForPopup(string imageUrl,string linkto)
     {
-        WWW www = new WWW(imgg);
+        WWW www = new WWW(imageUrl);
 
         yield return www;
 
@@ -226,7 +226,7 @@ public class ExitNewUI :MonoBehaviour
         }
         else
         {
-            Debug.Log("Not Loaded.." + imgg + " reson=" + www.error);
+            Debug.Log("Not Loaded.." + imageUrl + " reson=" + www.error);
 
         }
         www.Dispose();
@@ -259,9 +259,9 @@ public class exitImageDetails
 {
     public Sprite myImg;
     public string myLink;
-    public exitImageDetails(Sprite mg,string linkk)
+    public exitImageDetails(Sprite img,string link)
     {
-        myImg = mg;
-        myLink = linkk;
+        myImg = img;
+        myLink = link;
     }
 }

@@ -94,17 +94,17 @@ public class LevelMissionpage : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Counts non-empty task strings for level ccl (1-based, so ccl must be at least 1) and copies
+	/// Counts non-empty task strings for the level (1-based, so level must be at least 1) and copies
 	/// all four into MenuScript.TaskTextt.
 	/// </summary>
-	public void TasksinLevel(int ccl)
+	public void TasksinLevel(int level)
 	{
-		Debug.Log ("current level "+ccl);
+		Debug.Log ("current level "+level);
 		TotalTasksInlevels = 0;
 
 		// Exactly four task slots per level; MissionData and TaskTextt need at least four entries.
 		for (int j = 0; j < 4; j++) {
-			string currentTaskText = MenuScript.myScript.MissionsInLevel [ccl - 1].MissionData [j];
+			string currentTaskText = MenuScript.myScript.MissionsInLevel [level - 1].MissionData [j];
 			if (currentTaskText == string.Empty) {
 				MenuScript.TaskTextt [j] = string.Empty;
 			} else {

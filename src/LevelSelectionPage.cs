@@ -30,35 +30,35 @@ public class LevelSelectionPage : MonoBehaviour {
 		// Coin count is read from PlayerPrefs each time the page opens.
 		CoinsTxt.text = "" + PlayerPrefs.GetInt (MyGameprefs.Coinns);
 
-		float delay2 = 0.8f;
+		float delay = 0.8f;
 		foreach (GameObject G1 in movefrom_obj) {
 			if (G1 != null)
-				iTween.MoveFrom (G1, iTween.Hash ("y", G1.transform.position.y + val, "time", 0.5f, "delay", delay2));
-			delay2 += 0.1f;
+				iTween.MoveFrom (G1, iTween.Hash ("y", G1.transform.position.y + val, "time", 0.5f, "delay", delay));
+			delay += 0.1f;
 		}
 
 		foreach (GameObject G1 in fromLeft_obj) {
 			if (G1 != null)
-				iTween.MoveFrom (G1, iTween.Hash ("x", G1.transform.position.x - val, "time", 0.5f, "delay", delay2));
-			delay2 += 0.1f;
+				iTween.MoveFrom (G1, iTween.Hash ("x", G1.transform.position.x - val, "time", 0.5f, "delay", delay));
+			delay += 0.1f;
 		}
 
 		foreach (GameObject G1 in scalefrom_obj) {
-			iTween.ScaleFrom (G1, iTween.Hash ("Scale", Vector3.zero, "time", 0.5f, "delay", delay2));
-			delay2 += 0.1f;
+			iTween.ScaleFrom (G1, iTween.Hash ("Scale", Vector3.zero, "time", 0.5f, "delay", delay));
+			delay += 0.1f;
 		}
-		delay2 = 1f;
+		delay = 1f;
 		foreach (GameObject G1 in fromDown_obj) {
 			if (G1 != null)
-				iTween.MoveFrom (G1, iTween.Hash ("y", G1.transform.position.y - val, "time", 0.5f, "delay", delay2));
-			delay2 += 0.1f;
+				iTween.MoveFrom (G1, iTween.Hash ("y", G1.transform.position.y - val, "time", 0.5f, "delay", delay));
+			delay += 0.1f;
 		}
 
-		delay2 = 0.6f;
+		delay = 0.6f;
 		foreach (GameObject G1 in fromRight_obj) {
 			if (G1 != null)
-				iTween.MoveFrom (G1, iTween.Hash ("x", G1.transform.position.x + 1600f, "time", 0.5f, "delay", delay2));
-			delay2 += 0.2f;
+				iTween.MoveFrom (G1, iTween.Hash ("x", G1.transform.position.x + 1600f, "time", 0.5f, "delay", delay));
+			delay += 0.2f;
 		}
 
 		// Ads run only when GameConfigs2018.mee exists, but the in-app ID lookup below reads it

@@ -642,9 +642,9 @@ public class MenuScript : MonoBehaviour {
 	/// Shows only the chosen dinosaur among indices 0 to 9 and aims DinoCam at the first child of
 	/// that dinosaur. Expects at least 10 entries in Dinosaurs.
 	/// </summary>
-	public void DinoSelection(int countt)
+	public void DinoSelection(int dinoIndex)
 	{
-		DinoCount=countt;
+		DinoCount=dinoIndex;
 		
 		for(int i=0;i<=9;i++)
 		{
@@ -797,17 +797,17 @@ public class MenuScript : MonoBehaviour {
 	public UnityEngine.UI.Image Level_imge;
 	
 	/// <summary>
-	/// ccl is 1-based: level 1 reads MissionsInLevel[0]. Each level needs at least 4 MissionData
+	/// level is 1-based: level 1 reads MissionsInLevel[0]. Each level needs at least 4 MissionData
 	/// strings; blank ones are not counted as tasks.
 	/// </summary>
-	void TasksinLevel(int ccl)
+	void TasksinLevel(int level)
 	{
 		print("aaa");
 		TotalTasksInlevels=0;
 		
 			for(int i=0;i<4;i++)
 			{			
-				Missions_level[i].text=myScript.MissionsInLevel[ccl-1].MissionData[i];
+				Missions_level[i].text=myScript.MissionsInLevel[level-1].MissionData[i];
 				
 				if(Missions_level[i].text==string.Empty)
 				{
@@ -821,7 +821,7 @@ public class MenuScript : MonoBehaviour {
 			
 			
 			// The reward is 300 coins per level number. For example, level 4 shows 1200.
-			Levelreward_txt.text="Level Reward <color=#FF0000FF> "+(ccl*300) +"</color> coins";
+			Levelreward_txt.text="Level Reward <color=#FF0000FF> "+(level*300) +"</color> coins";
 		
 
 		

@@ -24,40 +24,40 @@ public class Zenritro_Utils2018 : MonoBehaviour
 
 
 
-    public static void jarToast(string msgg,bool fortester=false,bool noEditorAlert = false)
+    public static void jarToast(string message,bool fortester=false,bool noEditorAlert = false)
     {
         
         if (!fortester)
         {
-            jarclass("showUnityMsg", msgg);
+            jarclass("showUnityMsg", message);
 
         }
         else
         {
             if (GameConfigs2018.isTester)
             {
-                jarclass("showUnityMsg", msgg);
+                jarclass("showUnityMsg", message);
 
             }
 
 
         }
-        Debug.Log("jartoast=" + msgg);
+        Debug.Log("jartoast=" + message);
 
 
 
     }
       
 
-public static void jarclass(string method,string msgg)
+public static void jarclass(string method,string message)
     {
         AndroidJavaClass cls = new AndroidJavaClass("com.example.passmsg.MainActivity");
-        cls.CallStatic(method, new object[] { msgg });
-        Debug.Log("JarClass Method=" + method + " LogMsg=" + msgg);
+        cls.CallStatic(method, new object[] { message });
+        Debug.Log("JarClass Method=" + method + " LogMsg=" + message);
     }
 
  
-    static void createLocalNotif(string message, string Titlee, long timeInMSecs)
+    static void createLocalNotif(string message, string title, long timeInMSecs)
     {
         
     }
@@ -91,21 +91,21 @@ public static void jarclass(string method,string msgg)
 
     public static void StartBelowWithTread()
     {
-        Thread subthr = new Thread(ListenThread);
-        subthr.IsBackground = false;
-        subthr.Start();
+        Thread thread = new Thread(ListenThread);
+        thread.IsBackground = false;
+        thread.Start();
     }
     public static void ListenThread()
     {
         
         AndroidJNI.AttachCurrentThread(); 
         AndroidJavaObject javaUri = new AndroidJavaObject("java.lang.String", new object[] { "some_string" });
-        int valu = javaUri.Call<int>("hashCode");
-        Debug.Log(valu);
+        int hash = javaUri.Call<int>("hashCode");
+        Debug.Log(hash);
         AndroidJNI.DetachCurrentThread();
     }
 
-    public static void showPopupNotificationAt(string descreption)
+    public static void showPopupNotificationAt(string description)
     {
        
     }
