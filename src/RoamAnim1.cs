@@ -37,18 +37,18 @@ public class RoamAnim1 : MonoBehaviour
             if (DistanceBt <= DistanceToFind)
             {
                 LookingToDino();
-                // TowardsDino together with Is_ToFixAngle picks the direction: Move goes along
-                // local back, Move1 along local forward.
+                // TowardsDino together with Is_ToFixAngle picks the direction: BackwardMove goes
+                // along local back, ForwardMove along local forward.
                 if (TowardsDino && !Is_ToFixAngle)
-                    Move();
+                    BackwardMove();
                 else
                     if (Is_ToFixAngle && TowardsDino)
-                        Move1();
+                        ForwardMove();
                 else
                         if (!TowardsDino && Is_ToFixAngle)
-                            Move1();
+                            ForwardMove();
                 else
-                            Move();
+                            BackwardMove();
                 if (Is_Hunt)
                 {
                     // SpeedToLook can rise by up to 0.02 a frame in range (here and below), capped
@@ -78,12 +78,12 @@ public class RoamAnim1 : MonoBehaviour
         }
     }
 
-    void Move()
+    void BackwardMove()
     {
         Animal1.transform.Translate(Vector3.back * Time.deltaTime * Animal1Speed);
     }
 
-    void Move1()
+    void ForwardMove()
     {
         Animal1.transform.Translate(Vector3.forward * Time.deltaTime * Animal1Speed);
     }
