@@ -178,8 +178,8 @@ public class CallBAcksVideoInapps : MonoBehaviour
             totalCoinns += addedcoins;
             PlayerPrefs.SetInt(MyGameprefs.Coinns, totalCoinns);
             Zenritro_Utils2018.jarToast(addedcoins + " coins Added");
-            var rewardDots = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-            foreach (GameObject go in rewardDots)
+            var gObjects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+            foreach (GameObject go in gObjects)
             {
                 if (go.name == "coinns")
                 {

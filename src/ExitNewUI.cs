@@ -105,26 +105,26 @@ public class ExitNewUI :MonoBehaviour
         {
             Debug.Log("show it..!" + allExitImagesAndlinks.Count);
 
-            Sprite img1 = null;
-            Sprite img2 = null;
-            string linktoexit1 = string.Empty;
-            string linktoexit2 = string.Empty;
+            Sprite sprite1 = null;
+            Sprite sprite2 = null;
+            string link1 = string.Empty;
+            string link2 = string.Empty;
 
             Debug.Log("allExitImagesAndlinks.Count=" + allExitImagesAndlinks.Count);
             for (int i=0;i< allExitImagesAndlinks.Count;i++)
             {
-                if (img1 == null)
+                if (sprite1 == null)
                 {
-                    img1 = allExitImagesAndlinks[i].myImg;
-                    linktoexit1 = allExitImagesAndlinks[i].myLink;
+                    sprite1 = allExitImagesAndlinks[i].myImg;
+                    link1 = allExitImagesAndlinks[i].myLink;
                 }
-                else if (img2 == null)
+                else if (sprite2 == null)
                 {
-                    img2 = allExitImagesAndlinks[i].myImg;
-                    linktoexit2 = allExitImagesAndlinks[i].myLink;
+                    sprite2 = allExitImagesAndlinks[i].myImg;
+                    link2 = allExitImagesAndlinks[i].myLink;
                 }
             }
-            setImagesAndData(img1, img2, linktoexit1, linktoexit2);
+            setImagesAndData(sprite1, sprite2, link1, link2);
             currentPanel.gameObject.SetActive(true);
             allExitImagesAndlinks = allExitImagesAndlinks.OrderBy(x => Random.value).ToList();
             if(fromMoregamesButton)
